@@ -1,0 +1,67 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using SMath.Math.Numeric;
+using SMath.Math;
+using SMath.Math.Format;
+using SMath.Controls.FunctionalBlocks;
+using SMath.Manager;
+namespace CppMathLibrary
+{
+	/// <summary>
+	/// Registers the worksheet function "mwbetainc", which takes three arguments in the order (X,
+	/// Z, W).
+	/// </summary>
+	public class mwbetainc : IFunction, IDisposable
+	{
+		private Term info;
+		public static int[] Arguments;
+		public virtual Term Info
+		{
+			get
+			{
+				return this.info;
+			}
+		}
+		public mwbetainc(int childCount)
+		{
+			this.info = new Term("mwbetainc", TermType.Function, childCount);
+		}
+		public virtual TermInfo GetTermInfo(string lang)
+		{
+			ArgumentInfo[] array = new ArgumentInfo[3];
+			// The first slot, X, is marked as integer-only, while Z and W accept any term.
+			array[0] = new ArgumentInfo(ArgumentSections.MustBeAnInteger);
+			array[1] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
+			array[2] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
+			ArgumentInfo[] arguments = array;
+			string text = "(X,Z,W) computes the incomplete beta function for corresponding elements of X, Z, and W.  The elements of X must be in the closed interval [0,1]. The arguments X, Z and W must all be the same size (or any of them can be scalar).";
+			// The help text is returned for every language, because lang is ignored.
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, arguments);
+		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+		{
+			return true;
+		}
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+		}
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+		/// <summary>
+		/// Arguments holds the single accepted count, 3, which must stay equal to the ArgumentInfo
+		/// array length of three.
+		/// </summary>
+		static mwbetainc()
+		{
+			int[] array = new int[1];
+			array[0] = 3;
+			mwbetainc.Arguments = array;
+		}
+	}
+}

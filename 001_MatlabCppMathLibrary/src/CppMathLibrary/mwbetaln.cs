@@ -1,0 +1,66 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using SMath.Math.Numeric;
+using SMath.Math;
+using SMath.Math.Format;
+using SMath.Controls.FunctionalBlocks;
+using SMath.Manager;
+namespace CppMathLibrary
+{
+	/// <summary>
+	/// Registers the worksheet function "mwbetaln", which takes two arguments in the order (Z, W).
+	/// </summary>
+	public class mwbetaln : IFunction, IDisposable
+	{
+		private Term info;
+		public static int[] Arguments;
+		public virtual Term Info
+		{
+			get
+			{
+				return this.info;
+			}
+		}
+		public mwbetaln(int childCount)
+		{
+			this.info = new Term("mwbetaln", TermType.Function, childCount);
+		}
+		public virtual TermInfo GetTermInfo(string lang)
+		{
+			ArgumentInfo[] array = new ArgumentInfo[2];
+			// Both slots accept any term, so size agreement between Z and W is not checked at
+			// registration.
+			array[0] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
+			array[1] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
+			ArgumentInfo[] arguments = array;
+			string text = "(Z,W) computes the natural logarithm of the beta function for corresponding elements of Z and W. The arrays Z and W must be the same size (or either can be scalar). BETALN is defined as: BETALN = LOG(BETA(Z,W)) and is obtained without computing BETA(Z,W). Since the beta function can range over very large or very small values, its logarithm is sometimes more useful";
+			// The help text is returned for every language, because lang is ignored.
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, arguments);
+		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+		{
+			return true;
+		}
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+		}
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+		/// <summary>
+		/// Arguments holds the single accepted count, 2, which must stay equal to the ArgumentInfo
+		/// array length of two.
+		/// </summary>
+		static mwbetaln()
+		{
+			int[] array = new int[1];
+			array[0] = 2;
+			mwbetaln.Arguments = array;
+		}
+	}
+}

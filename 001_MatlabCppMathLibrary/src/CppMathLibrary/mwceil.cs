@@ -1,0 +1,72 @@
+using System;
+using System.Runtime.InteropServices;
+
+using SMath;
+using SMath.Math;
+using SMath.Manager;
+
+namespace CppMathLibrary
+/*
+ * mwceil is a matlab compatibility function.
+ * matlab count is one arguments.
+ */
+{
+    /// <summary>
+    /// Registers MATLAB-style ceiling rounding, towards positive infinity, of one argument.
+    /// </summary>
+    public class mwceil : IFunction, IDisposable
+    {
+        private Term info;
+        /// <summary>
+        /// Only a count of one is listed, so the host offers this function with exactly one
+        /// argument.
+        /// </summary>
+        public static int[] Arguments = new int[] { 1 };
+
+		public mwceil(int childCount) 
+		{
+			// The term name must match the name users type in a worksheet, and childCount records
+			// which overload this instance serves.
+			info = new Term("mwceil", TermType.Function, childCount);
+		}
+
+        public virtual Term Info
+        {
+            get { return info; }
+        }
+
+		public virtual TermInfo GetTermInfo(string lang)
+        {
+            string helpText =
+            "(X) rounds the elements of X to the nearest integers towards infinity.";
+            // X is the single argument and is declared as a scalar.
+            ArgumentInfo[] args = new ArgumentInfo[]
+            {
+                new ArgumentInfo(ArgumentSections.Scalar)
+            };
+
+            return new TermInfo(this.info.Text, this.info.Type, helpText, FunctionSections.None, true, args);
+        }
+
+		[return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref SMath.Math.Store context, ref Term[] result)
+        {
+            return true;
+        }
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+		}
+
+		/// <summary>
+		/// Calls the virtual overload with true and then suppresses finalization, so a subclass can
+		/// release its resources in one place.
+		/// </summary>
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+    }
+}

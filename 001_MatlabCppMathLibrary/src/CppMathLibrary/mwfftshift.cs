@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using SMath.Manager;
+
+namespace CppMathLibrary
+{
+	/// <summary>
+	/// One instance is created per entry in Arguments, giving separate one- and two-argument
+	/// "mwfftshift" handlers, each with its own Info term.
+	/// </summary>
+	public class mwfftshift: IFunction, IDisposable // A function
+	{
+		public virtual SMath.Manager.Term Info
+		{
+			get
+			{
+				return info;
+			}
+		}
+
+		public mwfftshift(int childCount)
+		{
+			info = new SMath.Manager.Term("mwfftshift", SMath.Manager.TermType.Function, childCount);
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+
+		public virtual TermInfo GetTermInfo(string lang)
+		{
+			List<ArgumentInfo> argInf = new List<ArgumentInfo>();
+			string description;
+			// The child count fixed in the constructor chooses the description; a count of 2 adds
+			// a real-number dimension argument after the matrix.
+			if (info.ChildCount == 2)
+			{
+				description = "(X,DIM) applies the FFTSHIFT operation along the dimension DIM.";
+				argInf.Add(new ArgumentInfo(ArgumentSections.Matrix));
+				argInf.Add(new ArgumentInfo(ArgumentSections.RealNumber));
+			}
+			else
+			{
+				description = "Shift zero-frequency component to center of spectrum. For vectors, FFTSHIFT(X) swaps the left and right halves of X.  For matrices, FFTSHIFT(X) swaps the first and third quadrants and the second and fourth quadrants.";
+				argInf.Add(new ArgumentInfo(ArgumentSections.Matrix));
+			}
+
+			return new TermInfo(info.Text, info.Type, description, FunctionSections.Unknown, true,
+				argInf.ToArray());
+		}
+
+		public virtual bool ExpressionEvaluation(Term root,
+												 Term[][] args,
+												 ref SMath.Math.Store context, 
+												 ref Term[] result)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Manager reads this by reflection; each count listed here needs a matching branch in
+		/// GetTermInfo.
+		/// </summary>
+		public static int[] Arguments = { 1, 2 };
+
+		SMath.Manager.Term info;
+	}
+}

@@ -1,0 +1,62 @@
+using System;
+using SMath.Manager;
+
+namespace CppMathLibrary
+{
+	/// <summary>
+	/// Wraps the "mwfind" function term so Manager can match calls by its Info term and describe
+	/// its single matrix argument.
+	/// </summary>
+	public class mwfind: IFunction, IDisposable // A function
+	{
+		public virtual SMath.Manager.Term Info
+		{
+			get
+			{
+				return info;
+			}
+		}
+
+		public mwfind(int childCount)
+		{
+			info = new SMath.Manager.Term("mwfind", SMath.Manager.TermType.Function, childCount);
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+
+		public virtual TermInfo GetTermInfo(string lang)
+		{
+			ArgumentInfo[] argInfo;
+			string description;
+			description = "find indices and values of nonzero elements.";
+			argInfo = new ArgumentInfo[1];
+			argInfo[0] = new ArgumentInfo(ArgumentSections.Matrix);
+
+			return new TermInfo(info.Text, info.Type, description, FunctionSections.Unknown, true, argInfo);
+		}
+
+		public virtual bool ExpressionEvaluation(Term root,
+												 Term[][] args,
+												 ref SMath.Math.Store context, 
+												 ref Term[] result)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Manager reads this public static field by reflection and creates one instance per listed
+		/// count, here only one argument.
+		/// </summary>
+		public static int[] Arguments = { 1 };
+
+		Term info;
+	}
+}

@@ -1,0 +1,65 @@
+using System;
+using SMath.Math;
+using SMath.Math.Numeric;
+using SMath.Math.Symbolic;
+using SMath.Manager;
+
+namespace CppMathLibrary {
+	/// <summary>
+	/// Registers the worksheet function "mwfunm". Each instance builds its Term once, from the
+	/// argument count the host passes in.
+	/// </summary>
+	public class mwfunm : IFunction, IDisposable {
+		
+		public mwfunm(int childCount) {
+			info = new Term("mwfunm", TermType.Function, childCount);
+		}
+		
+		public static int[] Arguments = new int[] { };
+		private Term info;
+		
+	/// <summary>
+	/// Returns Information about the mwfunm function.
+	/// </summary>
+		public virtual Term Info { 
+			get {
+				return info;
+			}
+		}
+		
+	/// <summary>
+	/// Returns descriptive Information about the mwfunm function.
+	/// </summary>
+		public virtual TermInfo GetTermInfo(string lang) {
+			string description = "(A,FUN) for a matrix argument A, evaluates the matrix version of the function FUN.";
+			// Declares two arguments in order: the matrix A first, then FUN as a string. The lang
+			// parameter is never read.
+			return new TermInfo(info.Text, info.Type, description, FunctionSections.Unknown, true, new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Matrix), new ArgumentInfo(ArgumentSections.String) });
+		}
+		 
+	/// <summary>
+	/// The numeric evaluation of the mwfunm function.
+	/// </summary>
+		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result) {
+			return true;
+		}
+	/// <summary>
+	/// This method performs the dispose.
+	/// </summary>		
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	protected virtual void Dispose(bool disposing) {
+		}
+		
+	/// <summary>
+	/// This method invoke Dispose(true).
+	/// </summary>
+	  public void Dispose() {
+		  // Dispose(true) runs before SuppressFinalize, so an override of Dispose(bool) can
+		  // release its resources first.
+		  Dispose(true);
+		  GC.SuppressFinalize(this);
+	  } //Dispose
+
+	} //mwfunm
+	
+} //CppMathLibrary

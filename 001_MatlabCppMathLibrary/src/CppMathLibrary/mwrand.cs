@@ -1,0 +1,68 @@
+using SMath.Manager;
+using SMath.Math;
+using SMath.Math.Numeric;
+using SMath.Math.Symbolic;
+using System;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+namespace CppMathLibrary
+{
+	/// <summary>
+	/// Worksheet function mwrand. Unlike most functions here, it implements NumericEvaluation,
+	/// which works on evaluated numbers rather than on term arrays.
+	/// </summary>
+	public class mwrand : IFunction, IDisposable
+	{
+		private Term info;
+		public static int[] Arguments = new int[]
+		{
+			1,
+			2
+		};
+		public virtual Term Info
+		{
+			get
+			{
+				return this.info;
+			}
+		}
+		public mwrand(int childCount)
+		{
+			this.info = new Term("mwrand", TermType.Function, childCount);
+		}
+		public virtual TermInfo GetTermInfo(string lang)
+		{
+			List<ArgumentInfo> list = new List<ArgumentInfo>();
+			string description;
+			// Two arguments give N rows by M columns; one argument gives an N-by-N matrix.
+			if (this.info.ChildCount == 2)
+			{
+				// The interval is open, so the entries never equal exactly 0.0 or 1.0.
+				description = "(N,M) are N-by-M matrices with random entries, chosen from a uniform distribution on the interval (0.0,1.0).";
+				list.Add(new ArgumentInfo(ArgumentSections.MatrixOnly));
+				list.Add(new ArgumentInfo(ArgumentSections.MatrixOnly));
+			}
+			else
+			{
+				description = "(N) is an N-by-N matrix with random entries, chosen from a uniform distribution on the interval (0.0,1.0).";
+				list.Add(new ArgumentInfo(ArgumentSections.MatrixOnly));
+			}
+			return new TermInfo(this.info.Text, this.info.Type, description, FunctionSections.None, true, list.ToArray());
+		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+		{
+			return true;
+		}
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+		}
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

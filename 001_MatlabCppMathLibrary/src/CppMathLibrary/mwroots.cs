@@ -1,0 +1,56 @@
+using SMath.Manager;
+using SMath.Math;
+using SMath.Math.Numeric;
+using SMath.Math.Symbolic;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+namespace CppMathLibrary
+{
+	/// <summary>
+	/// Worksheet function mwroots with one vector of coefficients, highest power first.
+	/// </summary>
+	public class mwroots : IFunction, IDisposable
+	{
+		private Term info;
+		public static int[] Arguments = new int[]
+		{
+			1
+		};
+		public virtual Term Info
+		{
+			get
+			{
+				return this.info;
+			}
+		}
+		public mwroots(int childCount)
+		{
+			this.info = new Term("mwroots", TermType.Function, childCount);
+		}
+		public virtual TermInfo GetTermInfo(string lang)
+		{
+			// Example: C = [1 -3 2] stands for x^2 - 3x + 2, whose roots are 1 and 2. In general,
+			// N+1 coefficients give N roots.
+			string description = "(C) computes the roots of the polynomial whose coefficients are the elements of the vector C. If C has N+1 components, the polynomial is C(1)*X^N + ... + C(N)*X + C(N+1).";
+			return new TermInfo(this.info.Text, this.info.Type, description, FunctionSections.None, true, new ArgumentInfo[]
+			{
+				new ArgumentInfo(ArgumentSections.Numeric)
+			});
+		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+		{
+			return true;
+		}
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+		}
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

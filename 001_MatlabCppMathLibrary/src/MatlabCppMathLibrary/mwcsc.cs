@@ -1,0 +1,62 @@
+using System;
+using SMath.Manager;
+using SMath.Math.Numeric;
+using SMath.Math.Symbolic;
+
+namespace MatlabCppMathLibrary
+{
+    /// <summary>
+    /// Registers the one-argument "mwcsc" with its help text. No evaluation is done here.
+    /// </summary>
+    public class mwcsc : IFunction, IDisposable
+    {
+        private Term info;
+
+        public static int[] Arguments = new[] {1};
+
+        public virtual Term Info
+        {
+            get
+            {
+                return info;
+            }
+        }
+
+        public mwcsc(int childCount)
+        {
+            info = new Term("mwcsc", TermType.UserFunction, childCount);
+        }
+
+        /// <summary>
+        /// lang is ignored, so the help text is the same for every language. Example: csc(pi/2) =
+        /// 1/sin(pi/2) = 1.
+        /// </summary>
+        public virtual TermInfo GetTermInfo(string lang)
+        {
+            string description = "cosecant.";
+            var argumentInfoArray = new[]
+                                        {
+                                            new ArgumentInfo(ArgumentSections.Matrix)
+                                        };
+            return new TermInfo(info.Text, info.Type, description, FunctionSections.None, true, argumentInfoArray);
+        }
+
+        public virtual bool TryEvaluateExpression(Entry value, SMath.Math.Store context, ref Entry result)
+        {
+            return false;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+
+        /// <summary>
+        /// There is nothing to free, since the class holds only its Term.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using SMath.Manager;
+using SMath.Math;
+using SMath.Math.Numeric;
+using SMath.Math.Symbolic;
+
+namespace MatlabCppMathLibrary
+{
+    /// <summary>
+    /// Worksheet function for element-wise A &gt; B. It describes two matrix arguments.
+    /// </summary>
+    public class mwgt : IFunction, IDisposable
+    {
+        private Term info;
+        public static int[] Arguments;
+        public virtual Term Info
+        {
+            get
+            {
+                return this.info;
+            }
+        }
+        public mwgt(int childCount)
+        {
+            this.info = new Term("mwgt", TermType.Function, childCount);
+        }
+        public virtual TermInfo GetTermInfo(string lang)
+        {
+            // The two matrix entries stand for A and B in the order the help text names them.
+            return new TermInfo(this.info.Text, this.info.Type, "A > B.", FunctionSections.Unknown, true, new ArgumentInfo[]
+			{
+				new ArgumentInfo(ArgumentSections.Matrix),
+				new ArgumentInfo(ArgumentSections.Matrix)
+			});
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result)
+        {
+            return false;
+        }
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            // Runs the virtual overload first so a subclass can release what it holds, then
+            // suppresses finalization.
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        static mwgt()
+        {
+			// Holds accepted argument counts, not kinds. The single entry 2 means A and B.
+			int[] arguments = new int[1];
+			arguments[0] = 2;
+			mwgt.Arguments = arguments;
+        }
+    }
+}

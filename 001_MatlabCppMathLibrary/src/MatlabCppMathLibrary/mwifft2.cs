@@ -1,0 +1,63 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using SMath.Manager;
+using SMath.Math;
+using SMath.Math.Numeric;
+using SMath.Math.Symbolic;
+
+namespace MatlabCppMathLibrary
+{
+    /// <summary>
+    /// Worksheet function for the two-dimensional inverse Fourier transform. It describes a single
+    /// matrix argument.
+    /// </summary>
+    public class mwifft2 : IFunction, IDisposable
+    {
+        private Term info;
+        public static int[] Arguments;
+        public virtual Term Info
+        {
+            get
+            {
+                return this.info;
+            }
+        }
+        public mwifft2(int childCount)
+        {
+            this.info = new Term("mwifft2", TermType.Function, childCount);
+        }
+        public virtual TermInfo GetTermInfo(string lang)
+        {
+            // One matrix argument is listed, which matches the single count of 1 in Arguments.
+            return new TermInfo(this.info.Text, this.info.Type, "two-dimensional inverse discrete Fourier transform.", FunctionSections.Unknown, true, new ArgumentInfo[]
+			{
+				new ArgumentInfo(ArgumentSections.Matrix)
+			});
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result)
+        {
+            return false;
+        }
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            // Runs the virtual overload first so a subclass can release what it holds, then
+            // suppresses finalization.
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        static mwifft2()
+        {
+			// Holds accepted argument counts, not kinds. Only the one-argument form is accepted.
+			int[] arguments = new int[1];
+			arguments[0] = 1;
+			mwifft2.Arguments = arguments;
+        }
+    }
+}
