@@ -5,6 +5,7 @@ using SMath.Controls;
 using SMath.Math.Symbolic;
 using SMath.Math.Numeric;
 using SMath.Math;
+using Extension;
 namespace CppMathLibrary
 {
     #region >>> List of functions <<<
@@ -62,7 +63,12 @@ namespace CppMathLibrary
         // Evaluates numerically the function
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return true;
+            return false;
+        }
+
+        public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+        {
+            return false;
         }
 
         /// <summary>
@@ -127,7 +133,12 @@ namespace CppMathLibrary
         // Evaluates numerically the function
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return true;
+            return false;
+        }
+
+        public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -185,7 +196,12 @@ namespace CppMathLibrary
         // Evaluates numerically the function
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return true;
+            return false;
+        }
+
+        public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -243,7 +259,12 @@ namespace CppMathLibrary
         // Evaluates numerically the function
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return true;
+            return false;
+        }
+
+        public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -301,7 +322,12 @@ namespace CppMathLibrary
         // Evaluates numerically the function
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return true;
+            return false;
+        }
+
+        public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -361,7 +387,12 @@ namespace CppMathLibrary
         /// </summary>
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -416,7 +447,12 @@ namespace CppMathLibrary
         /// </summary>
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -469,7 +505,12 @@ namespace CppMathLibrary
 
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -521,7 +562,12 @@ namespace CppMathLibrary
 
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -573,7 +619,12 @@ namespace CppMathLibrary
 
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -625,7 +676,12 @@ namespace CppMathLibrary
 
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -677,7 +733,12 @@ namespace CppMathLibrary
 
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -729,7 +790,12 @@ namespace CppMathLibrary
 
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -798,7 +864,12 @@ namespace CppMathLibrary
 
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -850,7 +921,12 @@ namespace CppMathLibrary
 
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -918,7 +994,12 @@ namespace CppMathLibrary
 
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
 
         protected virtual void Dispose(bool disposing)

@@ -4,6 +4,7 @@ using SMath.Manager;
 using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
+using Extension;
 
 namespace CppMathLibrary
 {
@@ -25,9 +26,14 @@ namespace CppMathLibrary
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
 		{
 
-			return true;
+			return Evaluation.Expression(this, root, args, ref context, ref result);
 
 
+		}
+
+		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+		{
+			return false;
 		}
 
 		

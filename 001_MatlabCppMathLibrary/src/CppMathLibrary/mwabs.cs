@@ -1,5 +1,8 @@
 using System;
+using System.Numerics;
 using SMath.Manager;
+using Extension;
+using SMath.Math.Numeric;
 
 namespace CppMathLibrary
 {
@@ -48,6 +51,12 @@ namespace CppMathLibrary
 												 ref SMath.Math.Store context, 
 												 ref Term[] result)
 		{
+			return Evaluation.Expression(this, root, args, ref context, ref result);
+		}
+
+		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+		{
+			result = Elementwise.Map(args[0], x => Complex.Abs(x));
 			return true;
 		}
 

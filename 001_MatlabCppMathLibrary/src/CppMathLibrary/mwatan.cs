@@ -6,6 +6,7 @@ using SMath.Math;
 using SMath.Math.Format;
 using SMath.Controls.FunctionalBlocks;
 using SMath.Manager;
+using Extension;
 namespace CppMathLibrary
 {
 	/// <summary>
@@ -40,7 +41,12 @@ namespace CppMathLibrary
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
 		{
-			return true;
+			return Evaluation.Expression(this, root, args, ref context, ref result);
+		}
+
+		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+		{
+			return false;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using SMath;
 using SMath.Math;
 using SMath.Manager;
+using SMath.Math.Numeric;
 
 namespace CppMathLibrary
 /*
@@ -50,6 +51,11 @@ namespace CppMathLibrary
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref SMath.Math.Store context, ref Term[] result)
         {
             return true;
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -7,6 +7,7 @@ using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using SMath.Manager;
+using Extension;
 
 
 namespace CppMathLibrary
@@ -57,7 +58,12 @@ namespace CppMathLibrary
 		[return: MarshalAs(UnmanagedType.U1)]
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref SMath.Math.Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

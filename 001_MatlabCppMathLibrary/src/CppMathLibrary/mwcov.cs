@@ -5,6 +5,8 @@ using System.Runtime.InteropServices;
 using SMath;
 using SMath.Math;
 using SMath.Manager;
+using Extension;
+using SMath.Math.Numeric;
 
 namespace CppMathLibrary
 /*
@@ -76,7 +78,12 @@ namespace CppMathLibrary
 		[return: MarshalAs(UnmanagedType.U1)]
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref SMath.Math.Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -1,5 +1,7 @@
 using System;
 using SMath.Manager;
+using Extension;
+using SMath.Math.Numeric;
 
 namespace CppMathLibrary
 {
@@ -48,7 +50,12 @@ namespace CppMathLibrary
 												 ref SMath.Math.Store context, 
 												 ref Term[] result)
 		{
-			return true;
+			return Evaluation.Expression(this, root, args, ref context, ref result);
+		}
+
+		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+		{
+			return false;
 		}
 
 		/// <summary>

@@ -3,6 +3,7 @@ using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using SMath.Manager;
+using Extension;
 
 namespace CppMathLibrary {
 	/// <summary>
@@ -50,7 +51,12 @@ namespace CppMathLibrary {
 	/// <param name="context">The evaluation store.</param>
 	/// <param name="result">The result of evaluation.</param>	
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result) {
-			return true;
+			return Evaluation.Expression(this, root, args, ref context, ref result);
+		}
+
+		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+		{
+			return false;
 		}
 	/// <summary>
 	/// This method performs the dispose.

@@ -1,6 +1,8 @@
 using System;
 using SMath.Math.Numeric;
 using SMath.Manager;
+using Extension;
+using SMath.Math;
 
 namespace CppMathLibrary
 {
@@ -57,7 +59,12 @@ namespace CppMathLibrary
 											 TNumber[] args,
 											 ref TNumber result)
 		{
-			return true;
+			return false;
+		}
+
+		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+		{
+			return Evaluation.Expression(this, root, args, ref context, ref result);
 		}
 
 		SMath.Manager.Term info;

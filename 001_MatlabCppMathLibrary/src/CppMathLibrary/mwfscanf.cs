@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using SMath.Manager;
+using Extension;
+using SMath.Math;
 
 namespace CppMathLibrary
 {
@@ -63,7 +65,12 @@ namespace CppMathLibrary
 											 SMath.Math.Numeric.TNumber[] args,
 											 ref SMath.Math.Numeric.TNumber result)
 		{
-			return true;
+			return false;
+		}
+
+		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+		{
+			return Evaluation.Expression(this, root, args, ref context, ref result);
 		}
 
 		/// <summary>

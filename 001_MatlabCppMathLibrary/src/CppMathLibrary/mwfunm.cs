@@ -3,6 +3,7 @@ using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using SMath.Manager;
+using Extension;
 
 namespace CppMathLibrary {
 	/// <summary>
@@ -42,6 +43,11 @@ namespace CppMathLibrary {
 	/// </summary>
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result) {
 			return true;
+		}
+
+		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+		{
+			return Evaluation.Expression(this, root, args, ref context, ref result);
 		}
 	/// <summary>
 	/// This method performs the dispose.

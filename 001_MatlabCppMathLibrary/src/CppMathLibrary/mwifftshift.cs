@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using SMath.Manager;
+using Extension;
+using SMath.Math.Numeric;
 
 namespace CppMathLibrary
 {
@@ -60,7 +62,12 @@ namespace CppMathLibrary
 												 ref SMath.Math.Store context, 
 												 ref Term[] result)
 		{
-			return true;
+			return Evaluation.Expression(this, root, args, ref context, ref result);
+		}
+
+		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+		{
+			return false;
 		}
 
 		/// <summary>

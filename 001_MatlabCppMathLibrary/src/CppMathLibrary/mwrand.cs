@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
+using Extension;
 namespace CppMathLibrary
 {
 	/// <summary>
@@ -53,7 +54,12 @@ namespace CppMathLibrary
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return true;
+			return false;
+		}
+
+		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+		{
+			return Evaluation.Expression(this, root, args, ref context, ref result);
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

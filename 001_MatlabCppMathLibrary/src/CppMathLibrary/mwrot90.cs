@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SMath.Manager;
 using SMath.Math;
 using SMath.Math.Symbolic;
+using SMath.Math.Numeric;
 
 namespace CppMathLibrary
 {
@@ -64,7 +65,12 @@ namespace CppMathLibrary
         /// </summary>
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         /// <summary>
         /// Empty here, so a subclass can override it to release what it holds. In this file the
@@ -110,7 +116,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -144,7 +155,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -178,7 +194,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -212,7 +233,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -246,7 +272,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -284,7 +315,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -351,7 +387,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -401,7 +442,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -439,7 +485,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -477,7 +528,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -511,7 +567,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -545,7 +606,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -583,7 +649,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -633,7 +704,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -683,7 +759,12 @@ namespace CppMathLibrary
         }
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+        {
+            return false;
         }
         protected virtual void Dispose(bool disposing)
         {

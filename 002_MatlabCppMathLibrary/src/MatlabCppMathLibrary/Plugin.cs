@@ -277,7 +277,7 @@ namespace MatlabCppMathLibrary
 					}
 					catch (Exception e)
 					{
-                        Utilities.Logger.LogError("[Plugin.ExpressionEvaluation()] " + string.Format("{0}({1}) {2}", root.Text, root.ArgsCount, e.Message));
+                        Utilities.Logger.LogError("[Plugin.ExpressionEvaluation()] " + string.Format("{0}({1}) {2}", root.Text, root.ArgsCount, (e.InnerException ?? e).Message));
 					}
 
 					return rs;
@@ -322,7 +322,7 @@ namespace MatlabCppMathLibrary
 					}
 					catch (Exception e)
 					{
-						Utilities.Logger.LogError("[Plugin.NumericEvaluation()] " + string.Format("{0}({1}) {2}", value.Text, value.ArgsCount, e.Message));
+						Utilities.Logger.LogError("[Plugin.NumericEvaluation()] " + string.Format("{0}({1}) {2}", value.Text, value.ArgsCount, (e.InnerException ?? e).Message));
 					}
 
 					Directory.SetCurrentDirectory(cwd);

@@ -6,8 +6,9 @@ using SMath.Manager;
 using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
+using Extension;
 
-namespace MatlabCppMathLibrary
+namespace CppMathLibrary
 {
     /// <summary>
     /// Worksheet function for element-wise A &gt;= B. It describes two matrix arguments.
@@ -37,7 +38,12 @@ namespace MatlabCppMathLibrary
 			});
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result)
+        public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+        {
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
             return false;
         }

@@ -6,13 +6,14 @@ using SMath.Manager;
 using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
+using Extension;
 
-namespace MatlabCppMathLibrary
+namespace CppMathLibrary
 {
     /// <summary>
-    /// Worksheet function for element-wise A &lt;= B. It describes two matrix arguments.
+    /// Worksheet function for element-wise equality of A and B. It describes two matrix arguments.
     /// </summary>
-    public class mwle : IFunction, IDisposable
+    public class mweq : IFunction, IDisposable
     {
         private Term info;
         public static int[] Arguments;
@@ -23,21 +24,26 @@ namespace MatlabCppMathLibrary
                 return this.info;
             }
         }
-        public mwle(int childCount)
+        public mweq(int childCount)
         {
-            this.info = new Term("mwle", TermType.Function, childCount);
+            this.info = new Term("mweq", TermType.Function, childCount);
         }
         public virtual TermInfo GetTermInfo(string lang)
         {
             // The two matrix entries stand for A and B in the order the help text names them.
-            return new TermInfo(this.info.Text, this.info.Type, "A <= B.", FunctionSections.Unknown, true, new ArgumentInfo[]
+            return new TermInfo(this.info.Text, this.info.Type, "A == B.", FunctionSections.Unknown, true, new ArgumentInfo[]
 			{
 				new ArgumentInfo(ArgumentSections.Matrix),
 				new ArgumentInfo(ArgumentSections.Matrix)
 			});
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result)
+        public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
+        {
+            return Evaluation.Expression(this, root, args, ref context, ref result);
+        }
+
+        public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
             return false;
         }
@@ -52,12 +58,12 @@ namespace MatlabCppMathLibrary
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
-        static mwle()
+        static mweq()
         {
 			// Holds accepted argument counts, not kinds. The single entry 2 means A and B.
 			int[] arguments = new int[1];
 			arguments[0] = 2;
-			mwle.Arguments = arguments;
+			mweq.Arguments = arguments;
         }
     }
 }

@@ -9,8 +9,9 @@ using System.Runtime.InteropServices;
 using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Manager;
+using Extension;
 
-namespace MatlabCppMathLibrary
+namespace CppMathLibrary
 {
 
   public class mwor : IFunction, IDisposable
@@ -63,9 +64,14 @@ namespace MatlabCppMathLibrary
     /// 
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result)
+    public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
     {
       // The false return leaves result unwritten on every call.
+      return Evaluation.Expression(this, root, args, ref context, ref result);
+    }
+
+    public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
+    {
       return false;
     }
 
