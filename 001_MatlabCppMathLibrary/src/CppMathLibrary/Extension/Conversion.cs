@@ -1,5 +1,6 @@
 using System;
 using System.Numerics;
+using MathNet.Numerics.LinearAlgebra;
 using SMath.Math.Numeric;
 
 namespace Extension
@@ -34,6 +35,57 @@ namespace Extension
 				for (int c = 0; c < a.GetLength(1); c++)
 					unit[r, c] = new TNumber(a[r, c]);
 			return new TNumber(new TMatrix(unit));
+		}
+	
+		public static Matrix<Complex> ToMatrix(this TNumber value)
+		{
+			return Matrix<Complex>.Build.DenseOfArray(value.ToComplexArray());
+		}
+
+		public static TNumber ToTNumber(this Matrix<Complex> m)
+		{
+			return m.ToArray().ToTNumber();
+		}
+
+		public static TNumber ToTNumber(this Matrix<double> m)
+		{
+			return m.Map(x => new Complex(x, 0)).ToTNumber();
+		}
+
+		/// <summary>A real matrix: the real parts of the elements.</summary>
+		public static Matrix<double> ToRealMatrix(this TNumber value)
+		{
+			return value.ToMatrix().Map(z => z.Real);
+		}
+
+		public static TNumber ToTNumber(this double x)
+		{
+			return new Complex[,] { { x } }.ToTNumber();
+		}
+
+		/// <summary>A number, or the one element of a 1x1 matrix.</summary>
+		public static Complex ToComplex(this TNumber value)
+		{
+			Complex[,] a = value.ToComplexArray();
+			if (a.Length != 1) throw new ArgumentException("A number is expected.");
+			return a[0, 0];
+		}
+
+		public static double ToDouble(this TNumber value)
+		{
+			return value.ToComplex().Real;
+		}
+
+		public static int ToInt(this TNumber value)
+		{
+			return (int)value.ToDouble();
+		}
+
+		public static string ToStr(this TNumber value)
+		{
+			string text = value.obj as string;
+			if (text == null) throw new ArgumentException("A string is expected.");
+			return text;
 		}
 	}
 }
