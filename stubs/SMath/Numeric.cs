@@ -23,7 +23,7 @@ namespace SMath.Math.Numeric
 
 		public static implicit operator TNumber(TMatrix matrix) { return new TNumber(matrix); }
 
-		/// <summary>The value as terms in reverse Polish notation, as an expression evaluation returns it.</summary>
+		/// <summary>The value as terms in reverse Polish notation, as an expression evaluation returns it; a 1x1 matrix as its number.</summary>
 		public Term[] ToTerms()
 		{
 			List<Term> terms = new List<Term>();
@@ -36,6 +36,8 @@ namespace SMath.Math.Numeric
 			TMatrix m = obj as TMatrix;
 			if (obj is string)
 				terms.Add(new Term("\"" + obj + "\"", TermType.Operand, 0));
+			else if (m != null && m.unit.Length == 1)
+				m.unit[0, 0].AddTerms(terms);
 			else if (m != null)
 			{
 				int rows = m.unit.GetLength(0), cols = m.unit.GetLength(1);
