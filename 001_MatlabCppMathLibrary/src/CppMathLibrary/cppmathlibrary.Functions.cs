@@ -345,7 +345,7 @@ namespace CppMathLibrary
     #region >>> mwand
     /// <summary>
     /// Two-argument logical and. The description allows one operand to be a scalar while the other
-    /// is a matrix, but nothing shown checks dimensions.
+    /// is a matrix; other sizes fail with "Matrix dimensions must agree.".
     /// </summary>
     public class mwand: IFunction, IDisposable
     {
@@ -361,8 +361,7 @@ namespace CppMathLibrary
         public virtual TermInfo GetTermInfo(string lang)
         {
             // The text says that mismatched dimensions are only allowed when one side is scalar.
-            // That rule is documentation only, since ExpressionEvaluation returns true without
-            // inspecting args.
+            // NumericEvaluation enforces that rule through Elementwise.Map.
             string descr = "A & B is a matrix whose elements are 1's where both A and B have non-zero elements, and 0's where either has a zero element. A and B must have the same dimensions unless one is a scalar.";
 
             ArgumentInfo[] args = new[] {
@@ -383,7 +382,7 @@ namespace CppMathLibrary
         }
 
         /// <summary>
-        /// Returns true and leaves result as passed in, so no term is produced from args.
+        /// Evaluates args in context and returns the value of NumericEvaluation as terms.
         /// </summary>
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
@@ -392,7 +391,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], args[1], (a, b) => a != 0 && b != 0 ? 1 : 0);
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)

@@ -32,7 +32,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = Elementwise.Map(args[0], args[1], (a, b) => (a != 0) != (b != 0) ? 1 : 0);
+			return true;
 		}
 
 		

@@ -7,6 +7,7 @@ using SMath.Math.Format;
 using SMath.Controls.FunctionalBlocks;
 using SMath.Manager;
 using Extension;
+using MathNet.Numerics;
 namespace CppMathLibrary
 {
 	/// <summary>
@@ -48,7 +49,9 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			// H1 = J + iY for K = 1, H2 = J - iY for K = 2.
+			result = Elementwise.Map(args[0], args[1], args[2], (nu, k, z) => k.Real == 2 ? SpecialFunctions.HankelH2(nu.Real, z) : SpecialFunctions.HankelH1(nu.Real, z));
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -7,6 +7,7 @@ using SMath.Math.Format;
 using SMath.Controls.FunctionalBlocks;
 using SMath.Manager;
 using Extension;
+using MathNet.Numerics;
 namespace CppMathLibrary
 {
 	/// <summary>
@@ -48,7 +49,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = Elementwise.Map(args[0], args[1], (nu, z) => SpecialFunctions.BesselJ(nu.Real, z));
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -60,7 +60,15 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            double n = 0;
+            foreach (char c in args[0].ToStr())
+            {
+                if (c == ' ') continue;
+                if (c != '0' && c != '1') throw new Exception("Binary string may consist only of characters 0 and 1");
+                n = 2 * n + (c - '0');
+            }
+            result = n.ToTNumber();
+            return true;
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

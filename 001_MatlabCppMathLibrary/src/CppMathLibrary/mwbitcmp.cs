@@ -59,7 +59,9 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            // The low N bits of A flipped: A xor (2^N - 1).
+            result = Elementwise.Map(args[0], args[1], (a, n) => (ulong)a.Real ^ ((1UL << (int)n.Real) - 1));
+            return true;
         }
 
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Numerics;
 using System.Runtime.InteropServices;
 
 using SMath;
@@ -77,7 +78,11 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            // TH is the phase and R the magnitude of X + iY; Z passes through.
+            Func<Complex[], Complex> th = v => new Complex(v[0].Real, v[1].Real).Phase;
+            Func<Complex[], Complex> r = v => new Complex(v[0].Real, v[1].Real).Magnitude;
+            result = args.Length == 2 ? BinaryFunctions.Columns(args, th, r) : BinaryFunctions.Columns(args, th, r, v => v[2]);
+            return true;
         }
         
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -1,4 +1,5 @@
 using System;
+using System.Numerics;
 using System.Runtime.InteropServices;
 
 using SMath;
@@ -61,7 +62,11 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = BinaryFunctions.Columns(args,
+                v => Math.Atan2(v[1].Real, v[0].Real),
+                v => Math.Atan2(v[2].Real, new Complex(v[0].Real, v[1].Real).Magnitude),
+                v => Math.Sqrt(v[0].Real * v[0].Real + v[1].Real * v[1].Real + v[2].Real * v[2].Real));
+            return true;
         }
         
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -51,7 +51,13 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			// The remainder takes the sign of y; mod(x, 0) is x.
+			result = Elementwise.Map(args[0], args[1], (x, y) =>
+			{
+				double r = y.Real == 0 ? x.Real : x.Real % y.Real;
+				return r != 0 && (r < 0) != (y.Real < 0) ? r + y.Real : r;
+			});
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

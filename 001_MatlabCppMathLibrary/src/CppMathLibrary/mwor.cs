@@ -1,7 +1,7 @@
 /*
  * Describes a two-argument function named mwor to the host. The constructor fixes the name and
  * child count in a Term. GetTermInfo reports that Term with a help string and two Default slots,
- * and TryEvaluateExpression always returns false without producing a value.
+ * and NumericEvaluation computes A | B element by element.
  */
 using System;
 using System.Runtime.ExceptionServices;
@@ -66,13 +66,14 @@ namespace CppMathLibrary
     [return: MarshalAs(UnmanagedType.U1)]
     public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
     {
-      // The false return leaves result unwritten on every call.
+      // The arguments are evaluated in context and NumericEvaluation computes the result.
       return Evaluation.Expression(this, root, args, ref context, ref result);
     }
 
     public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
     {
-      return false;
+      result = Elementwise.Map(args[0], args[1], (a, b) => a != 0 || b != 0 ? 1 : 0);
+      return true;
     }
 
 /// <summary>

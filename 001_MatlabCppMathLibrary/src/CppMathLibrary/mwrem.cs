@@ -52,7 +52,9 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			// The remainder takes the sign of x; rem(x, 0) is NaN.
+			result = Elementwise.Map(args[0], args[1], (x, y) => x.Real % y.Real);
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
