@@ -1,7 +1,9 @@
 using System;
+using System.Numerics;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using SMath.Math.Numeric;
+using MathNet.Numerics.LinearAlgebra;
 using SMath.Math;
 using SMath.Math.Format;
 using SMath.Controls.FunctionalBlocks;
@@ -45,7 +47,33 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			// Radix-2 scaling: row i and column i by a power of two until their norms (without the
+			// diagonal) are within a factor of two, repeated while a scaling shrinks their sum by 5%.
+			Matrix<Complex> a = args[0].ToMatrix();
+			for (bool done = false; !done; )
+			{
+				done = true;
+				for (int i = 0; i < a.RowCount; i++)
+				{
+					double c = 0, r = 0;
+					for (int j = 0; j < a.RowCount; j++)
+						if (j != i)
+						{
+							c += Complex.Abs(a[j, i]);
+							r += Complex.Abs(a[i, j]);
+						}
+					if (c == 0 || r == 0) continue;
+					double f = 1, s = c + r;
+					for (; c < r / 2; c *= 4) f *= 2;
+					for (; c > r * 2; c /= 4) f /= 2;
+					if ((c + r) / f >= 0.95 * s) continue;
+					done = false;
+					a.SetRow(i, a.Row(i) / f);
+					a.SetColumn(i, a.Column(i) * f);
+				}
+			}
+			result = a.ToTNumber();
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

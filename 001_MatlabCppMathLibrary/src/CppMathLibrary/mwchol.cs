@@ -1,4 +1,5 @@
 using System;
+using System.Numerics;
 using System.Runtime.InteropServices;
 
 using SMath;
@@ -6,6 +7,7 @@ using SMath.Math;
 using SMath.Manager;
 using Extension;
 using SMath.Math.Numeric;
+using MathNet.Numerics.LinearAlgebra;
 
 namespace CppMathLibrary
 /*
@@ -60,7 +62,18 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            // MathNet factors the lower triangle: that of X' is the upper triangle of X, as MATLAB reads it.
+            Matrix<Complex> a = args[0].ToMatrix();
+            if (a.RowCount != a.ColumnCount) throw new Exception("Matrix must be square.");
+            try
+            {
+                result = a.ConjugateTranspose().Cholesky().Factor.ConjugateTranspose().RealIf(a.IsReal()).ToTNumber();
+            }
+            catch (ArgumentException)
+            {
+                throw new Exception("Matrix must be positive definite.");
+            }
+            return true;
         }
         
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Numerics;
+using MathNet.Numerics.LinearAlgebra;
 using System.Runtime.InteropServices;
 
 using SMath;
@@ -63,7 +66,13 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            // As vectors: a row, or a column where the longer of A and B (B if as long) is one.
+            Matrix<Complex> a = args[0].ToMatrix(), b = args[1].ToMatrix();
+            Matrix<Complex> c = MatrixFunctions.Convolve(Matrix<Complex>.Build.DenseOfRowArrays(a.Enumerate().ToArray()),
+                Matrix<Complex>.Build.DenseOfRowArrays(b.Enumerate().ToArray()));
+            Matrix<Complex> longer = a.RowCount * a.ColumnCount > b.RowCount * b.ColumnCount ? a : b;
+            result = (longer.RowCount == 1 ? c : c.Transpose()).ToTNumber();
+            return true;
         }
         
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

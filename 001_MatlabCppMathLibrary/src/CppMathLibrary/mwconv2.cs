@@ -59,7 +59,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = MatrixFunctions.Convolve(args[0].ToMatrix(), args[1].ToMatrix()).ToTNumber();
+            return true;
         }
         
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

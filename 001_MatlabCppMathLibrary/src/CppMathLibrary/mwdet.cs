@@ -1,4 +1,6 @@
 using System;
+using System.Numerics;
+using MathNet.Numerics.LinearAlgebra;
 using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
@@ -56,7 +58,11 @@ namespace CppMathLibrary {
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			Matrix<Complex> a = args[0].ToMatrix();
+			if (a.RowCount != a.ColumnCount) throw new Exception("Matrix must be square.");
+			Complex d = a.Determinant();
+			result = new Complex[,] { { a.IsReal() ? d.Real : d } }.ToTNumber();
+			return true;
 		}
 	/// <summary>
 	/// This method performs the dispose.

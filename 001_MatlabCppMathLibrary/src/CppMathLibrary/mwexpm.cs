@@ -1,4 +1,6 @@
 using System;
+using System.Numerics;
+using MathNet.Numerics.LinearAlgebra;
 using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
@@ -56,7 +58,24 @@ namespace CppMathLibrary {
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			// Scaling and squaring: the [6/6] Pade approximant of exp at X/2^s, with norm at most 1/2,
+			// squared s times.
+			Matrix<Complex> a = args[0].ToMatrix(), id = Matrix<Complex>.Build.DenseIdentity(a.RowCount);
+			int s = (int)Math.Max(0, Math.Ceiling(Math.Log(a.InfinityNorm(), 2)) + 1), q = 6;
+			Matrix<Complex> x = a / Math.Pow(2, s), p = x, n = id + 0.5 * x, d = id - 0.5 * x;
+			double c = 0.5;
+			for (int k = 2; k <= q; k++)
+			{
+				c = c * (q - k + 1) / (k * (2 * q - k + 1));
+				p = x * p;
+				n = n + c * p;
+				d = k % 2 == 0 ? d + c * p : d - c * p;
+			}
+			Matrix<Complex> e = d.Solve(n);
+			for (int k = 0; k < s; k++)
+				e = e * e;
+			result = e.RealIf(a.IsReal()).ToTNumber();
+			return true;
 		}
 	/// <summary>
 	/// This method performs the dispose.

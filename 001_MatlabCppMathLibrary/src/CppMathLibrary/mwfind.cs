@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Numerics;
 using SMath.Manager;
 using Extension;
 using SMath.Math.Numeric;
@@ -55,7 +57,13 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			Complex[,] a = args[0].ToComplexArray();
+			List<Complex[]> rows = new List<Complex[]>();
+			for (int c = 0; c < a.GetLength(1); c++)
+				for (int r = 0; r < a.GetLength(0); r++)
+					if (a[r, c] != 0) rows.Add(new Complex[] { r + 1, c + 1, a[r, c] });
+			result = MatrixFunctions.FromRows(rows);
+			return true;
 		}
 
 		/// <summary>

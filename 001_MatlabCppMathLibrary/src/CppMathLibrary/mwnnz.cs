@@ -3,6 +3,8 @@ using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using System;
+using System.Linq;
+using System.Numerics;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Extension;
@@ -46,7 +48,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = ((double)args[0].ToMatrix().Enumerate().Count(z => z != 0)).ToTNumber();
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

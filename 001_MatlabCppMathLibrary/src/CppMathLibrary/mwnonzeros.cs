@@ -3,6 +3,8 @@ using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using System;
+using System.Linq;
+using System.Numerics;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Extension;
@@ -48,7 +50,9 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			// Enumerate goes in column order.
+			result = MatrixFunctions.FromRows(args[0].ToMatrix().Enumerate().Where(z => z != 0).Select(z => new Complex[] { z }).ToList());
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -3,6 +3,10 @@ using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Numerics;
+using MathNet.Numerics.LinearAlgebra;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Extension;
@@ -47,7 +51,26 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			// Leading zeros are dropped, trailing zeros are zero roots; the others are the eigenvalues
+			// of the companion matrix (of a real one where C is real, so real roots come out real).
+			Complex[] c = args[0].ToMatrix().Enumerate().ToArray();
+			int first = Array.FindIndex(c, z => z != 0), last = Array.FindLastIndex(c, z => z != 0);
+			List<Complex[]> roots = new List<Complex[]>();
+			if (last > first)
+			{
+				Matrix<Complex> a = Matrix<Complex>.Build.Dense(last - first, last - first);
+				for (int j = 0; j < a.ColumnCount; j++)
+				{
+					a[0, j] = -c[first + 1 + j] / c[first];
+					if (j > 0) a[j, j - 1] = 1;
+				}
+				Vector<Complex> e = a.IsReal() ? a.Map(z => z.Real).Evd().EigenValues : a.Evd().EigenValues;
+				roots.AddRange(e.Select(z => new Complex[] { z }));
+			}
+			for (int k = last + 1; first >= 0 && k < c.Length; k++)
+				roots.Add(new Complex[] { 0 });
+			result = MatrixFunctions.FromRows(roots);
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

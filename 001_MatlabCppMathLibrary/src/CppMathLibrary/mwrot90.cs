@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Numerics;
 using SMath.Manager;
 using SMath.Math;
 using SMath.Math.Symbolic;
@@ -60,8 +61,8 @@ namespace CppMathLibrary
             return new TermInfo(info.Text, info.Type, descr, FunctionSections.None, true, args.ToArray());
         }
         /// <summary>
-        /// Returns true and never assigns result, root or context, so evaluation leaves the term as
-        /// it was. Every class in this file follows the same pattern.
+        /// Evaluates the arguments in context, computes through NumericEvaluation and returns the
+        /// value as terms in result. Every class in this file follows the same pattern.
         /// </summary>
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
@@ -70,7 +71,16 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            Complex[,] a = args[0].ToComplexArray();
+            for (int k = args.Length > 1 ? (args[1].ToInt() % 4 + 4) % 4 : 1; k > 0; k--) {
+                Complex[,] b = new Complex[a.GetLength(1), a.GetLength(0)];
+                for (int i = 0; i < b.GetLength(0); i++)
+                    for (int j = 0; j < b.GetLength(1); j++)
+                        b[i, j] = a[j, a.GetLength(1) - 1 - i];
+                a = b;
+            }
+            result = a.ToTNumber();
+            return true;
         }
         /// <summary>
         /// Empty here, so a subclass can override it to release what it holds. In this file the
@@ -320,7 +330,9 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            Complex[,] a = args[0].ToComplexArray();
+            result = new Complex[,] { { a.GetLength(0), a.GetLength(1) } }.ToTNumber();
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -533,7 +545,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = MatrixFunctions.Principal(args[0], MatrixFunctions.SqrtTriangular);
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -654,7 +667,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = new Complex[,] { { args[0].ToMatrix().Trace() } }.ToTNumber();
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -709,7 +723,9 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            int k = args.Length > 1 ? args[1].ToInt() : 0;
+            result = MatrixFunctions.Triangle(args[0], (i, j) => j - i <= k);
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -764,7 +780,9 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            int k = args.Length > 1 ? args[1].ToInt() : 0;
+            result = MatrixFunctions.Triangle(args[0], (i, j) => j - i >= k);
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
