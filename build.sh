@@ -3,6 +3,7 @@
 #   ./build.sh test               runs the tests in the 32-bit Mono
 #   ./build.sh start [worksheet]  starts the host stand-in on a worksheet file or standard input
 set -euo pipefail
+here=$PWD
 cd "$(dirname "$0")"
 MONO32=${MONO32:-/opt/mono32}
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
@@ -50,7 +51,9 @@ test)
 	;;
 start)
 	dotnet build stubs/SMathStudio -c Release -v q -nologo >&2
-	mono32 stubs/SMathStudio/bin/Release/net48/SMathStudio.exe "${@:2}"
+	host=$PWD/stubs/SMathStudio/bin/Release/net48/SMathStudio.exe
+	cd "$here"
+	mono32 "$host" "${@:2}"
 	;;
 *)
 	echo "usage: $0 test | start [worksheet]" >&2
