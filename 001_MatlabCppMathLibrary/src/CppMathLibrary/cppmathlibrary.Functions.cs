@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Numerics;
 using SMath.Manager;
 using SMath.Controls;
 using SMath.Math.Symbolic;
@@ -869,7 +871,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = ArrayFunctions.Reduce(args, 1, v => v.All(z => z != Complex.Zero) ? 1 : 0);
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -999,7 +1002,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = ArrayFunctions.Reduce(args, 1, v => v.Any(z => z != Complex.Zero) ? 1 : 0);
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)

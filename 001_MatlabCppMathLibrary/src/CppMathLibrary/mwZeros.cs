@@ -33,7 +33,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = ArrayFunctions.Filled(args, (r, c) => 0);
+			return true;
 		}
 
 		

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Numerics;
 using System.Runtime.InteropServices;
 
 using SMath;
 using SMath.Math;
 using SMath.Manager;
 using Extension;
+using MathNet.Numerics.LinearAlgebra;
 using SMath.Math.Numeric;
 
 namespace CppMathLibrary
@@ -72,7 +74,9 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            Matrix<Complex> c = ArrayFunctions.Covariance(args);
+            result = c.MapIndexed((r, k, z) => z / (Math.Sqrt(c[r, r].Real) * Math.Sqrt(c[k, k].Real))).ToTNumber();
+            return true;
         }
         
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

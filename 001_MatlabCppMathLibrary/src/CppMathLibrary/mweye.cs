@@ -72,7 +72,8 @@ namespace CppMathLibrary {
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = ArrayFunctions.Filled(args, (r, c) => r == c ? 1 : 0);
+			return true;
 		}
 	/// <summary>
 	/// This method performs the dispose.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
@@ -59,7 +60,17 @@ namespace CppMathLibrary {
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			double n = args[0].ToDouble();
+			if (n > 4294967296.0) throw new Exception("The maximum value of n allowed is 2^32.");
+			long m = (long)n;
+			List<long> factors = new List<long>();
+			foreach (long p in ArrayFunctions.Primes((long)Math.Sqrt(m)))
+				for (; m % p == 0; m /= p)
+					factors.Add(p);
+			// What is left is a prime, or n itself where n < 4.
+			if (m > 1 || factors.Count == 0) factors.Add(m);
+			result = ArrayFunctions.Row(factors);
+			return true;
 		}
 	/// <summary>
 	/// This method performs the dispose.

@@ -67,7 +67,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = ArrayFunctions.Fft(args[0], args.Length > 1 ? args[1].ToInt() : 0, false, false);
+			return true;
 		}
 
 		/// <summary>

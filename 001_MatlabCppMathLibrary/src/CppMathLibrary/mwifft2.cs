@@ -55,7 +55,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = ArrayFunctions.Fft(args[0], 0, true, true);
+			return true;
 		}
 
 		/// <summary>

@@ -4,6 +4,8 @@ using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Numerics;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Extension;
@@ -61,7 +63,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = ArrayFunctions.Reduce(args, 1, v => v.Aggregate(Complex.Zero, Complex.Add) / v.Length);
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -4,9 +4,11 @@ using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Extension;
+using MathNet.Numerics.Statistics;
 namespace CppMathLibrary
 {
 	/// <summary>
@@ -61,7 +63,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = ArrayFunctions.Reduce(args, 1, v => Statistics.Median(v.Select(z => z.Real)));
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -54,7 +54,14 @@ namespace CppMathLibrary
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = ArrayFunctions.Filled(args, (r, c) =>
+			{
+				// NextDouble may give 0; the interval is open.
+				double u;
+				do u = ArrayFunctions.Random.NextDouble(); while (u == 0);
+				return u;
+			});
+			return true;
 		}
 
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Extension;
+using MathNet.Numerics.Distributions;
 namespace CppMathLibrary
 {
 	/// <summary>
@@ -55,7 +56,8 @@ namespace CppMathLibrary
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = ArrayFunctions.Filled(args, (r, c) => Normal.Sample(ArrayFunctions.Random, 0, 1));
+			return true;
 		}
 
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Numerics;
 using SMath.Manager;
 using SMath.Math;
 using SMath.Math.Symbolic;
@@ -392,7 +394,20 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            // W = 0 normalizes by N-1, W = 1 by N, a weight vector by its sum.
+            double[] w = args.Length > 1 ? args[1].ToComplexArray().Cast<Complex>().Select(z => z.Real).ToArray() : new double[] { 0 };
+            result = ArrayFunctions.Reduce(args, 2, v =>
+            {
+                double[] weight = w.Length > 1 ? w : v.Select(z => 1.0).ToArray();
+                double total = weight.Sum(), squares = 0;
+                Complex mean = 0;
+                for (int k = 0; k < v.Length; k++)
+                    mean += weight[k] * v[k] / total;
+                for (int k = 0; k < v.Length; k++)
+                    squares += weight[k] * Math.Pow(Complex.Abs(v[k] - mean), 2);
+                return Math.Sqrt(squares / (w.Length > 1 || w[0] == 1 ? total : Math.Max(total - 1, 1)));
+            });
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -447,7 +462,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = ArrayFunctions.Reduce(args, 1, v => v.Aggregate(Complex.Zero, Complex.Add));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
