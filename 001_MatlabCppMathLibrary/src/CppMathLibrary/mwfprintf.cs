@@ -11,8 +11,7 @@ using SMath.Math;
 namespace CppMathLibrary
 {
 	/// <summary>
-	/// Wraps the "mwfprintf" term; unlike most functions here it exposes NumericEvaluation, taking
-	/// four arguments: three strings and a matrix.
+	/// Wraps the "mwfprintf" term, taking four arguments: three strings and a matrix.
 	/// </summary>
 	public class mwfprintf: IFunction, IDisposable // A function
 	{

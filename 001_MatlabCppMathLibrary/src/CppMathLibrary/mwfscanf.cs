@@ -11,8 +11,7 @@ using SMath.Math;
 namespace CppMathLibrary
 {
 	/// <summary>
-	/// Wraps the "mwfscanf" term for three or four arguments; it exposes NumericEvaluation, not
-	/// ExpressionEvaluation.
+	/// Wraps the "mwfscanf" term for three or four arguments.
 	/// </summary>
 	public class mwfscanf: IFunction, IDisposable // A function
 	{

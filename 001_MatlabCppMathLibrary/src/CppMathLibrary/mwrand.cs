@@ -10,8 +10,8 @@ using Extension;
 namespace CppMathLibrary
 {
 	/// <summary>
-	/// Worksheet function mwrand. Unlike most functions here, it implements NumericEvaluation,
-	/// which works on evaluated numbers rather than on term arrays.
+	/// Worksheet function mwrand. Its NumericEvaluation works on evaluated numbers rather than on
+	/// term arrays.
 	/// </summary>
 	public class mwrand : IFunction, IDisposable
 	{
