@@ -1,5 +1,6 @@
 // Stand-in for SMath Studio's SDK (namespace SMath.Math.Format): a value as the worksheet shows it,
-// to five significant digits: 3-4i, [1, 2; 5, 0], "text".
+// to five significant digits: 3-4i, [1, 2; 5, 0], "text". A part smaller than 1e-5 of the largest
+// magnitude in the value shows as 0, as round-off does at that precision.
 using System.Globalization;
 using System.Numerics;
 using System.Text;
@@ -13,16 +14,20 @@ namespace SMath.Math.Format
 		{
 			TMatrix m = value.obj as TMatrix;
 			if (value.obj is string) return "\"" + value.obj + "\"";
-			if (m == null) return Format((Complex)value.obj);
+			if (m == null) return Format((Complex)value.obj, Complex.Abs((Complex)value.obj) * 1e-5);
+			double largest = 0;
+			foreach (TNumber element in m.unit)
+				largest = System.Math.Max(largest, Complex.Abs((Complex)element.obj));
 			StringBuilder text = new StringBuilder("[");
 			for (int r = 0; r < m.unit.GetLength(0); r++)
 				for (int c = 0; c < m.unit.GetLength(1); c++)
-					text.Append(c > 0 ? ", " : r > 0 ? "; " : "").Append(Format(m.unit[r, c]));
+					text.Append(c > 0 ? ", " : r > 0 ? "; " : "").Append(Format((Complex)m.unit[r, c].obj, largest * 1e-5));
 			return text.Append("]").ToString();
 		}
 
-		static string Format(Complex z)
+		static string Format(Complex z, double negligible)
 		{
+			z = new Complex(System.Math.Abs(z.Real) < negligible ? 0 : z.Real, System.Math.Abs(z.Imaginary) < negligible ? 0 : z.Imaginary);
 			if (z.Imaginary == 0) return Real(z.Real);
 			string im = System.Math.Abs(z.Imaginary) == 1 ? "i" : Real(System.Math.Abs(z.Imaginary)) + "i";
 			if (z.Real == 0) return (z.Imaginary < 0 ? "-" : "") + im;
