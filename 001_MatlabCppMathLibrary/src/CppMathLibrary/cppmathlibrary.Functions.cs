@@ -6,6 +6,7 @@ using SMath.Math.Symbolic;
 using SMath.Math.Numeric;
 using SMath.Math;
 using Extension;
+using System.Numerics;
 namespace CppMathLibrary
 {
     #region >>> List of functions <<<
@@ -443,7 +444,7 @@ namespace CppMathLibrary
         }
 
         /// <summary>
-        /// Returns true and leaves result unchanged.
+        /// Returns true with the terms of the result of NumericEvaluation in result.
         /// </summary>
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
@@ -452,7 +453,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => z == Complex.Zero ? 1 : 0);
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -510,7 +512,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], ElementFunctions.Acos);
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -567,7 +570,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], ElementFunctions.Acosh);
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -624,7 +628,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Atan(ElementFunctions.Reciprocal(z)));
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -681,7 +686,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Atanh(ElementFunctions.Reciprocal(z)));
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -738,7 +744,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Asin(ElementFunctions.Reciprocal(z)));
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -795,7 +802,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Asinh(ElementFunctions.Reciprocal(z)));
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -926,7 +934,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, x => Math.Atan2(0, x), c => c.Phase));
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)

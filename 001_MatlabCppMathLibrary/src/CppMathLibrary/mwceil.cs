@@ -58,7 +58,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Parts(z, Math.Ceiling));
+            return true;
         }
 
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

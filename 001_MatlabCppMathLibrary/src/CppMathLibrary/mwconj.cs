@@ -6,6 +6,7 @@ using SMath.Math;
 using SMath.Manager;
 using Extension;
 using SMath.Math.Numeric;
+using System.Numerics;
 
 namespace CppMathLibrary
 /*
@@ -57,7 +58,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], Complex.Conjugate);
+            return true;
         }
         
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

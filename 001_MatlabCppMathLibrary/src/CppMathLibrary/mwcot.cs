@@ -4,6 +4,7 @@ using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using SMath.Manager;
 using Extension;
+using MathNet.Numerics;
 
 namespace CppMathLibrary {
 	/// <summary>
@@ -56,7 +57,8 @@ namespace CppMathLibrary {
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Trig.Cot, Trig.Cot));
+			return true;
 		}
 	/// <summary>
 	/// This method performs the dispose.

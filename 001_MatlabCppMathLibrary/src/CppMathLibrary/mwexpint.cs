@@ -4,6 +4,8 @@ using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using SMath.Manager;
 using Extension;
+using System.Numerics;
+using MathNet.Numerics;
 
 namespace CppMathLibrary {
 	/// <summary>
@@ -58,7 +60,37 @@ namespace CppMathLibrary {
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, x => x >= 0, x => SpecialFunctions.ExponentialIntegral(x, 1), E1));
+			return true;
+		}
+
+		// E1(z) with the principal logarithm, so that E1(-x) = -Ei(x) - i*pi: the power series near
+		// the origin and the negative real axis, where it loses few digits, the continued fraction
+		// elsewhere.
+		static Complex E1(Complex z)
+		{
+			if (Complex.Abs(z) + z.Real < 5)
+			{
+				Complex sum = 0, term = 1;
+				for (int k = 1; k < 5000; k++)
+				{
+					term *= -z / k;
+					sum += term / k;
+					if (Complex.Abs(term / k) <= 1e-17 * Complex.Abs(sum)) break;
+				}
+				return -Constants.EulerMascheroni - Complex.Log(z) - sum;
+			}
+			Complex b = z + 1, c = 1e300, d = 1 / b, h = d;
+			for (int k = 1; k < 5000; k++)
+			{
+				double a = -(double)k * k;
+				b += 2;
+				d = 1 / (a * d + b);
+				c = b + a / c;
+				h *= c * d;
+				if (Complex.Abs(c * d - 1) < 1e-16) break;
+			}
+			return h * Complex.Exp(-z);
 		}
 	/// <summary>
 	/// This method performs the dispose.

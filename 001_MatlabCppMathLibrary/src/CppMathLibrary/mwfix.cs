@@ -56,7 +56,8 @@ namespace CppMathLibrary {
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = Elementwise.Map(args[0], z => ElementFunctions.Parts(z, Math.Truncate));
+			return true;
 		}
 	/// <summary>
 	/// This method performs the dispose.

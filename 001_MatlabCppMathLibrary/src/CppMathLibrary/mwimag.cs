@@ -56,7 +56,8 @@ namespace CppMathLibrary {
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = Elementwise.Map(args[0], z => z.Imaginary);
+			return true;
 		}
 	/// <summary>
 	/// This method performs the dispose.

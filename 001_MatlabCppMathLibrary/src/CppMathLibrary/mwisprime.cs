@@ -4,6 +4,7 @@ using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
 using SMath.Manager;
 using Extension;
+using System.Numerics;
 
 namespace CppMathLibrary {
 	/// <summary>
@@ -58,7 +59,19 @@ namespace CppMathLibrary {
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = Elementwise.Map(args[0], z => IsPrime(z) ? 1 : 0);
+			return true;
+		}
+
+		static bool IsPrime(Complex z)
+		{
+			double n = z.Real;
+			if (z.Imaginary != 0 || n < 2 || n != Math.Floor(n) || double.IsInfinity(n)) return false;
+			if (n < 4) return true;
+			if (n % 2 == 0 || n % 3 == 0) return false;
+			for (double d = 5; d * d <= n; d += 6)
+				if (n % d == 0 || n % (d + 2) == 0) return false;
+			return true;
 		}
 	/// <summary>
 	/// This method performs the dispose.

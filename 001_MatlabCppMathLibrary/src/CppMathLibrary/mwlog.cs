@@ -6,6 +6,7 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Extension;
+using System.Numerics;
 namespace CppMathLibrary
 {
 	/// <summary>
@@ -53,7 +54,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, x => x >= 0, Math.Log, Complex.Log));
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

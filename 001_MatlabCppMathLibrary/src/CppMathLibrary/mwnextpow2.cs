@@ -6,6 +6,7 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Extension;
+using System.Numerics;
 namespace CppMathLibrary
 {
 	/// <summary>
@@ -47,7 +48,22 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			Complex[,] n = args[0].ToComplexArray();
+			if (n.Length > 1 && (n.GetLength(0) == 1 || n.GetLength(1) == 1))
+				result = NextPow2(n.Length).ToTNumber();
+			else
+				result = Elementwise.Map(args[0], z => NextPow2(Complex.Abs(z)));
+			return true;
+		}
+
+		// The first P with 2^P >= a; 0 for 0, Inf for Inf.
+		static double NextPow2(double a)
+		{
+			if (a == 0 || double.IsInfinity(a) || double.IsNaN(a)) return a;
+			double p = Math.Ceiling(Math.Log(a, 2));
+			if (Math.Pow(2, p - 1) >= a) p--;
+			else if (Math.Pow(2, p) < a) p++;
+			return p;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

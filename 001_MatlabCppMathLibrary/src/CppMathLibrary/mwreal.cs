@@ -47,7 +47,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = Elementwise.Map(args[0], z => z.Real);
+			return true;
 		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -4,6 +4,8 @@ using SMath.Manager;
 using SMath.Math;
 using SMath.Math.Symbolic;
 using SMath.Math.Numeric;
+using System.Numerics;
+using MathNet.Numerics;
 
 namespace CppMathLibrary
 {
@@ -121,7 +123,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Parts(z, x => Math.Round(x, MidpointRounding.AwayFromZero)));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -160,7 +163,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Trig.Sec, Trig.Sec));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -199,7 +203,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Trig.Sech, Trig.Sech));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -238,7 +243,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Math.Sin, Complex.Sin));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -277,7 +283,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Math.Sinh, Complex.Sinh));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -490,7 +497,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, x => x >= 0, Math.Sqrt, Complex.Sqrt));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -572,7 +580,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Math.Tan, Complex.Tan));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -611,7 +620,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Math.Tanh, Complex.Tanh));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {

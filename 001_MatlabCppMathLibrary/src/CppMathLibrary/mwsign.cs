@@ -2,6 +2,7 @@ using System;
 using SMath.Manager;
 using Extension;
 using SMath.Math.Numeric;
+using System.Numerics;
 
 namespace CppMathLibrary
 {
@@ -55,7 +56,8 @@ namespace CppMathLibrary
 
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-			return false;
+			result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, x => x > 0 ? 1 : x < 0 ? -1 : x, c => c / Complex.Abs(c)));
+			return true;
 		}
 
 		/// <summary>
