@@ -700,7 +700,7 @@ namespace CppMathLibrary
         }
 
         /// <summary>
-        /// Returns true and leaves result unchanged.
+        /// Returns true with the terms of the result of NumericEvaluation in result.
         /// </summary>
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
         {
@@ -709,7 +709,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => z == Complex.Zero ? 1 : 0);
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -767,7 +768,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], ElementFunctions.Acos);
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -824,7 +826,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], ElementFunctions.Acosh);
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -881,7 +884,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Atan(ElementFunctions.Reciprocal(z)));
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -938,7 +942,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Atanh(ElementFunctions.Reciprocal(z)));
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -995,7 +1000,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Asin(ElementFunctions.Reciprocal(z)));
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -1052,7 +1058,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Asinh(ElementFunctions.Reciprocal(z)));
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -1184,7 +1191,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, x => Math.Atan2(0, x), c => c.Phase));
+            return true;
         }
 
         protected virtual void Dispose(bool disposing)

@@ -6,6 +6,8 @@ using SMath.Manager;
 using SMath.Math;
 using SMath.Math.Symbolic;
 using SMath.Math.Numeric;
+using System.Numerics;
+using MathNet.Numerics;
 
 namespace CppMathLibrary
 {
@@ -132,7 +134,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Parts(z, x => Math.Round(x, MidpointRounding.AwayFromZero)));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -171,7 +174,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Trig.Sec, Trig.Sec));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -210,7 +214,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Trig.Sech, Trig.Sech));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -249,7 +254,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Math.Sin, Complex.Sin));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -288,7 +294,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Math.Sinh, Complex.Sinh));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -517,7 +524,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, x => x >= 0, Math.Sqrt, Complex.Sqrt));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -600,7 +608,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Math.Tan, Complex.Tan));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
@@ -639,7 +648,8 @@ namespace CppMathLibrary
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            result = Elementwise.Map(args[0], z => ElementFunctions.Real(z, Math.Tanh, Complex.Tanh));
+            return true;
         }
         protected virtual void Dispose(bool disposing)
         {
