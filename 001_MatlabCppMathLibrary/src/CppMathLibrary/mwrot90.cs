@@ -6,7 +6,6 @@ using SMath.Manager;
 using SMath.Math;
 using SMath.Math.Symbolic;
 using SMath.Math.Numeric;
-using System.Numerics;
 using MathNet.Numerics;
 
 namespace CppMathLibrary
