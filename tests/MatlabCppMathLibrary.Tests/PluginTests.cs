@@ -1,4 +1,5 @@
 using System.IO;
+using System.IO.Compression;
 using MatlabCppMathLibrary;
 using SMath.Manager;
 using SMath.Math;
@@ -12,10 +13,29 @@ namespace MatlabCppMathLibrary.Tests
 		public void InitializeListsEveryTermOfTheLibrary()
 		{
 			TermInfo[] terms = Host.Plugin.GetTermsHandled(new SessionProfile());
-			Assert.Equal(136, terms.Length);
-			Assert.Equal(113, new System.Collections.Generic.HashSet<string>(System.Array.ConvertAll(terms, t => t.Text)).Count);
+			Assert.Equal(138, terms.Length);
+			Assert.Equal(115, new System.Collections.Generic.HashSet<string>(System.Array.ConvertAll(terms, t => t.Text)).Count);
 			Assert.Contains(terms, t => t.Text == "mwstd" && t.ArgsCount == 3);
-			Assert.DoesNotContain(terms, t => t.Text == "mwbitget" || t.Text == "mwfunm");
+		}
+
+		[Fact]
+		public void BitgetAndFunmTakeTwoArgumentsInTheWorksheet()
+		{
+			Store store = new Store();
+			Host.Equal("[1, 0, 1]", Host.Expression(store, "mwbitget", "5", "[1, 2, 3]"));
+			Host.Equal("[1.366, 0.366; 0.366, 1.366]", Host.Expression(store, "mwfunm", "[2, 1; 1, 2]", "\"sqrt\""));
+		}
+
+		[Fact]
+		public void UnzipFailsWhereAnEntryCannotBeWritten()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "bin"), "");
+			MemoryStream zip = new MemoryStream();
+			using (ZipArchive archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+				archive.CreateEntry("bin/");
+			Assert.ThrowsAny<IOException>(() => Plugin.Unzip(zip.ToArray(), dir));
 		}
 
 		[Fact]

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using SMath;
 using SMath.Math;
 using SMath.Manager;
+using Extension;
 using SMath.Math.Numeric;
 
 namespace CppMathLibrary
@@ -18,7 +19,7 @@ namespace CppMathLibrary
 	public class mwbitget: IFunction, IDisposable
 	{
 		private Term info;
-		public static int[] Arguments = new int[0];
+		public static int[] Arguments = new int[] { 2 };
 
 		public mwbitget(int childCount)
 		{
@@ -50,12 +51,14 @@ namespace CppMathLibrary
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref SMath.Math.Store context, ref Term[] result)
         {
-            return true;
+            return Evaluation.Expression(this, root, args, ref context, ref result);
         }
 
         public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
         {
-            return false;
+            // Bit BIT of A, counted from 1 at the least significant bit.
+            result = Elementwise.Map(args[0], args[1], (a, bit) => ((ulong)a.Real >> ((int)bit.Real - 1)) & 1);
+            return true;
         }
         
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -51,7 +51,7 @@ namespace CppMathLibrary
             {
                 helpText =
                 "(X) calculates a matrix R of correlation coefficients for an array X, in which each row is an observation and each column is a variable.";
-                args.Add(new ArgumentInfo(ArgumentSections.Scalar));
+                args.Add(new ArgumentInfo(ArgumentSections.Matrix));
             }
             else
             {

@@ -56,12 +56,12 @@ namespace CppMathLibrary
             string helpText;
 
             // Any count other than two, including one, gets the single-argument help and one
-            // scalar slot.
+            // matrix slot.
             if (info.ChildCount != 2)
             {
                 helpText =
                 "(X), if X is a vector, returns the variance.  For matrices, where each row is an observation, and each column a variable, COV(X) is the covariance matrix.";
-	            args.Add(new ArgumentInfo(ArgumentSections.Scalar));
+	            args.Add(new ArgumentInfo(ArgumentSections.Matrix));
             }
             else
             {

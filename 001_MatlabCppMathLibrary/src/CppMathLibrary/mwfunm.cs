@@ -1,4 +1,7 @@
 using System;
+using System.Numerics;
+using MathNet.Numerics.LinearAlgebra;
+using MathNet.Numerics.LinearAlgebra.Factorization;
 using SMath.Math;
 using SMath.Math.Numeric;
 using SMath.Math.Symbolic;
@@ -16,7 +19,7 @@ namespace CppMathLibrary {
 			info = new Term("mwfunm", TermType.Function, childCount);
 		}
 		
-		public static int[] Arguments = new int[] { };
+		public static int[] Arguments = new int[] { 2 };
 		private Term info;
 		
 	/// <summary>
@@ -42,6 +45,16 @@ namespace CppMathLibrary {
 	/// The numeric evaluation of the mwfunm function.
 	/// </summary>
 		public virtual bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result) {
+			// V FUN(D) V^-1 on the eigendecomposition A = V D V^-1; this library's one-argument
+			// function "mw" + FUN gives FUN of the eigenvalues. Real for a real A where FUN(A) is.
+			Matrix<Complex> a = args[0].ToMatrix();
+			Evd<Complex> evd = a.Evd();
+			TNumber d = null;
+			if (!Manager.NumericEvaluation(new Term("mw" + args[1].ToStr(), TermType.Function, 1), new TNumber[] { Matrix<Complex>.Build.DenseOfColumnVectors(evd.EigenValues).ToTNumber() }, ref d))
+				throw new ArgumentException("Undefined function '" + args[1].ToStr() + "'.");
+			Matrix<Complex> f = evd.EigenVectors * Matrix<Complex>.Build.DenseOfDiagonalVector(d.ToMatrix().Column(0)) * evd.EigenVectors.Inverse();
+			double norm = f.FrobeniusNorm();
+			result = f.RealIf(a.IsReal() && f.ForAll(z => Math.Abs(z.Imaginary) <= 1e-12 * norm)).ToTNumber();
 			return true;
 		}
 

@@ -11,9 +11,9 @@ namespace MatlabCppMathLibrary
         private Term info;
 
         /// <summary>
-        /// Empty array, so any reader that loops over it sees zero accepted counts.
+        /// Only a count of two is listed: A and BIT.
         /// </summary>
-        public static int[] Arguments = new int[0];
+        public static int[] Arguments = new int[] { 2 };
 
 
         public virtual Term Info

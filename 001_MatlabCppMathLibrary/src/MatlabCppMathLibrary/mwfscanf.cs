@@ -134,7 +134,7 @@ public	static int[] Arguments;
   public static Entry func;
   public static Term x;
   public FunmContext() {}
-  public static void Init(Entry func,Store store) 
+  public static void Init(Term x, Entry func,Store store) 
       {
       FunmContext.x = x; 
       FunmContext.func = func; 

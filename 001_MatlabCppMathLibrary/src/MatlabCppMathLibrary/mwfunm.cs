@@ -12,7 +12,7 @@ namespace MatlabCppMathLibrary
     {
         private Term info;
 
-        public static int[] Arguments = new int[0];
+        public static int[] Arguments = new int[] { 2 };
 
         public virtual Term Info
         {

@@ -50,10 +50,11 @@ namespace MatlabCppMathLibrary
 			switch (info.ChildCount)
 			{
 			case 3:
+				description = "(X,W) computes the weighted variance, where the vector W must have the same length as the dimension of X being operated on.";
 				infolist.Add(new ArgumentInfo(ArgumentSections.Matrix));
 				infolist.Add(new ArgumentInfo(ArgumentSections.RealNumber));
 				infolist.Add(new ArgumentInfo(ArgumentSections.RealNumber));
-				goto case 2;
+				break;
 
 			// The second argument is the normalization flag. For X = [2 4] the mean is 3 and the
 			// squared deviations sum to 2. Flag 1 divides by N = 2 and gives 1. Flag 0 divides by

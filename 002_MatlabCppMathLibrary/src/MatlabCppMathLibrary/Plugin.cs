@@ -144,18 +144,24 @@ namespace MatlabCppMathLibrary
                     {
 						size = 2048;
 						data = new byte[2048];
-						FileStream streamWriter = File.Create(name);
-
-						// The loop ends after a Read returns 0; writing those 0 bytes is harmless.
-						do
+						using (FileStream streamWriter = File.Create(name))
 						{
-							size = (int)SharpZipInStream.InvokeMember("Read", BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.Public, null, SharpZipInStreamInstance, new object[] { data, 0, data.Length });
-							streamWriter.Write(data, 0, size);
-						} while (size > 0);
-
-						streamWriter.Close();
+							// The loop ends after a Read returns 0; writing those 0 bytes is harmless.
+							do
+							{
+								size = (int)SharpZipInStream.InvokeMember("Read", BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.Public, null, SharpZipInStreamInstance, new object[] { data, 0, data.Length });
+								streamWriter.Write(data, 0, size);
+							} while (size > 0);
+						}
 					}
-                } catch { }
+                }
+                catch
+                {
+					// A part-written file is removed, so the next start unpacks it again; Initialize
+					// logs the error.
+					if (IsFile && File.Exists(name)) File.Delete(name);
+					throw;
+                }
 			}
 
 			SharpZipInStream.InvokeMember("Close", BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.Public, null, SharpZipInStreamInstance, null);
