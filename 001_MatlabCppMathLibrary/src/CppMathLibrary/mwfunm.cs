@@ -49,9 +49,10 @@ namespace CppMathLibrary {
 			// function "mw" + FUN gives FUN of the eigenvalues. Real for a real A where FUN(A) is.
 			Matrix<Complex> a = args[0].ToMatrix();
 			Evd<Complex> evd = a.Evd();
+			string fun = args[1].ToStr();
 			TNumber d = null;
-			if (!Manager.NumericEvaluation(new Term("mw" + args[1].ToStr(), TermType.Function, 1), new TNumber[] { Matrix<Complex>.Build.DenseOfColumnVectors(evd.EigenValues).ToTNumber() }, ref d))
-				throw new ArgumentException("Undefined function '" + args[1].ToStr() + "'.");
+			if (!Manager.NumericEvaluation(new Term("mw" + fun, TermType.Function, 1), new TNumber[] { evd.EigenValues.ToColumnMatrix().ToTNumber() }, ref d))
+				throw new ArgumentException("Undefined function '" + fun + "'.");
 			Matrix<Complex> f = evd.EigenVectors * Matrix<Complex>.Build.DenseOfDiagonalVector(d.ToMatrix().Column(0)) * evd.EigenVectors.Inverse();
 			double norm = f.FrobeniusNorm();
 			result = f.RealIf(a.IsReal() && f.ForAll(z => Math.Abs(z.Imaginary) <= 1e-12 * norm)).ToTNumber();
