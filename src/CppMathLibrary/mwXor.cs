@@ -44,10 +44,10 @@ namespace CppMathLibrary
 		{
 			// Name and type come from info, so the help entry always matches the term built in the
 			// constructor.
-			return new TermInfo(this.info.Text, this.info.Type, "(S,T) is the logical symmetric difference of elements S and T. The result is one where either S or T, but not both, is nonzero. The result is zero where S and T are both zero or nonzero.  S and T must have the same dimensions (or one can be a scalar).", 0, true, new ArgumentInfo[]
+			return new TermInfo(this.info.Text, this.info.Type, "(S,T) is the logical symmetric difference of elements S and T. The result is one where either S or T, but not both, is nonzero. The result is zero where S and T are both zero or nonzero.  S and T must have the same dimensions (or one can be a scalar).", FunctionSections.None, true, new ArgumentInfo[]
             {
-                new ArgumentInfo((ArgumentSections)1024),
-                new ArgumentInfo((ArgumentSections)1024)
+                new ArgumentInfo(ArgumentSections.CanBeAnyTerm),
+                new ArgumentInfo(ArgumentSections.CanBeAnyTerm)
             });
 		}
 
@@ -68,11 +68,10 @@ namespace CppMathLibrary
 		static mwxor()
 		{
 
-			int[] arguments = new int[]
+			mwxor.Arguments = new int[]
             {
                 2
             };
-			mwxor.Arguments = arguments;
 		}
 
 		

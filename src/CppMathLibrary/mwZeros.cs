@@ -50,15 +50,15 @@ namespace CppMathLibrary
 			if (this.info.ChildCount != 2)
 			{
 				text = "(N) is an N-by-N matrix of zeros.";
-				list.Add(new ArgumentInfo((ArgumentSections)2));
+				list.Add(new ArgumentInfo(ArgumentSections.Scalar));
 			}
 			else
 			{
 				text = "(N,M) is an N-by-M matrix of zeros.";
-				list.Add(new ArgumentInfo((ArgumentSections)2));
-				list.Add(new ArgumentInfo((ArgumentSections)2));
+				list.Add(new ArgumentInfo(ArgumentSections.Scalar));
+				list.Add(new ArgumentInfo(ArgumentSections.Scalar));
 			}
-			return new TermInfo(this.info.Text, this.info.Type, text, 0, true, list.ToArray());
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, list.ToArray());
 		}
 
 		
@@ -71,12 +71,11 @@ namespace CppMathLibrary
 		static mwzeros()
 		{
 
-			int[] arguments = new int[]
+			mwzeros.Arguments = new int[]
 			{
 				1,
 				2
 			};
-			mwzeros.Arguments = arguments;
 		}
 
 		

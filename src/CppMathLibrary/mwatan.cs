@@ -33,10 +33,9 @@ namespace CppMathLibrary
 		{
 			ArgumentInfo[] array = new ArgumentInfo[1];
 			array[0] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
-			ArgumentInfo[] arguments = array;
 			string text = "inverse tangent.";
 			// The help text is returned for every language, because lang is ignored.
-			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, arguments);
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, array);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
@@ -64,9 +63,7 @@ namespace CppMathLibrary
 		/// </summary>
 		static mwatan()
 		{
-			int[] array = new int[1];
-			array[0] = 1;
-			mwatan.Arguments = array;
+			mwatan.Arguments = new int[] { 1 };
 		}
 	}
 }

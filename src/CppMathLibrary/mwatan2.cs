@@ -33,10 +33,9 @@ namespace CppMathLibrary
 			ArgumentInfo[] array = new ArgumentInfo[2];
 			array[0] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
 			array[1] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
-			ArgumentInfo[] arguments = array;
 			string text = "( Y, X ) four-quadrant inverse tangent.";
 			// The help text is returned for every language, because lang is ignored.
-			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, arguments);
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, array);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
@@ -64,9 +63,7 @@ namespace CppMathLibrary
 		/// </summary>
 		static mwatan2()
 		{
-			int[] array = new int[1];
-			array[0] = 2;
-			mwatan2.Arguments = array;
+			mwatan2.Arguments = new int[] { 2 };
 		}
 	}
 }

@@ -34,10 +34,9 @@ namespace CppMathLibrary
 			ArgumentInfo[] array = new ArgumentInfo[1];
 			// Any term kind is accepted here, so no matrix shape is enforced at registration.
 			array[0] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
-			ArgumentInfo[] arguments = array;
 			string text = "diagonal scaling to improve eigenvalue accuracy.";
 			// The help text is returned for every language, because lang is ignored.
-			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, arguments);
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, array);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
@@ -90,9 +89,7 @@ namespace CppMathLibrary
 		/// </summary>
 		static mwbalance()
 		{
-			int[] array = new int[1];
-			array[0] = 1;
-			mwbalance.Arguments = array;
+			mwbalance.Arguments = new int[] { 1 };
 		}
 	}
 }

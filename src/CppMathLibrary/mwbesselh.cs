@@ -36,10 +36,9 @@ namespace CppMathLibrary
 			array[0] = new ArgumentInfo(ArgumentSections.MustBeAnInteger);
 			array[1] = new ArgumentInfo(ArgumentSections.MustBeAnInteger);
 			array[2] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
-			ArgumentInfo[] arguments = array;
 			string text = "(NU,K,Z), for K = 1 or 2, computes the Hankel function H1_nu(Z) or H2_nu(Z) for each element of the complex array Z.";
 			// The help text is returned for every language, because lang is ignored.
-			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, arguments);
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, array);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
@@ -68,9 +67,7 @@ namespace CppMathLibrary
 		/// </summary>
 		static mwbesselh()
 		{
-			int[] array = new int[1];
-			array[0] = 3;
-			mwbesselh.Arguments = array;
+			mwbesselh.Arguments = new int[] { 3 };
 		}
 	}
 }

@@ -36,10 +36,9 @@ namespace CppMathLibrary
 			// term.
 			array[0] = new ArgumentInfo(ArgumentSections.MustBeAnInteger);
 			array[1] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
-			ArgumentInfo[] arguments = array;
 			string text = "(NU,Z) is the Bessel function of the first kind, J_nu(Z). The order NU need not be an integer, but must be real. The argument Z can be complex.  The result is real where Z is positive.";
 			// The help text is returned for every language, because lang is ignored.
-			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, arguments);
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, array);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
@@ -67,9 +66,7 @@ namespace CppMathLibrary
 		/// </summary>
 		static mwbesselj()
 		{
-			int[] array = new int[1];
-			array[0] = 2;
-			mwbesselj.Arguments = array;
+			mwbesselj.Arguments = new int[] { 2 };
 		}
 	}
 }

@@ -35,10 +35,9 @@ namespace CppMathLibrary
 			// registration.
 			array[0] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
 			array[1] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
-			ArgumentInfo[] arguments = array;
 			string text = "(Z,W) computes the beta function for corresponding elements of Z and W.  The beta function is defined as beta(z,w) = integral from 0 to 1 of t.^(z-1) .* (1-t).^(w-1) dt. The arrays Z and W must be the same size (or either can be scalar).";
 			// The help text is returned for every language, because lang is ignored.
-			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, arguments);
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, array);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
@@ -66,9 +65,7 @@ namespace CppMathLibrary
 		/// </summary>
 		static mwbeta()
 		{
-			int[] array = new int[1];
-			array[0] = 2;
-			mwbeta.Arguments = array;
+			mwbeta.Arguments = new int[] { 2 };
 		}
 	}
 }

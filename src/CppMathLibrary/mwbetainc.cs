@@ -36,10 +36,9 @@ namespace CppMathLibrary
 			array[0] = new ArgumentInfo(ArgumentSections.MustBeAnInteger);
 			array[1] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
 			array[2] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
-			ArgumentInfo[] arguments = array;
 			string text = "(X,Z,W) computes the incomplete beta function for corresponding elements of X, Z, and W.  The elements of X must be in the closed interval [0,1]. The arguments X, Z and W must all be the same size (or any of them can be scalar).";
 			// The help text is returned for every language, because lang is ignored.
-			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, arguments);
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, array);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
@@ -67,9 +66,7 @@ namespace CppMathLibrary
 		/// </summary>
 		static mwbetainc()
 		{
-			int[] array = new int[1];
-			array[0] = 3;
-			mwbetainc.Arguments = array;
+			mwbetainc.Arguments = new int[] { 3 };
 		}
 	}
 }

@@ -35,10 +35,9 @@ namespace CppMathLibrary
 			// registration.
 			array[0] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
 			array[1] = new ArgumentInfo(ArgumentSections.CanBeAnyTerm);
-			ArgumentInfo[] arguments = array;
 			string text = "(Z,W) computes the natural logarithm of the beta function for corresponding elements of Z and W. The arrays Z and W must be the same size (or either can be scalar). BETALN is defined as: BETALN = LOG(BETA(Z,W)) and is obtained without computing BETA(Z,W). Since the beta function can range over very large or very small values, its logarithm is sometimes more useful";
 			// The help text is returned for every language, because lang is ignored.
-			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, arguments);
+			return new TermInfo(this.info.Text, this.info.Type, text, FunctionSections.None, true, array);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool ExpressionEvaluation(Term root, Term[][] args, ref Store context, ref Term[] result)
@@ -66,9 +65,7 @@ namespace CppMathLibrary
 		/// </summary>
 		static mwbetaln()
 		{
-			int[] array = new int[1];
-			array[0] = 2;
-			mwbetaln.Arguments = array;
+			mwbetaln.Arguments = new int[] { 2 };
 		}
 	}
 }

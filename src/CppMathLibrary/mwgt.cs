@@ -62,9 +62,7 @@ namespace CppMathLibrary
         static mwgt()
         {
 			// Holds accepted argument counts, not kinds. The single entry 2 means A and B.
-			int[] arguments = new int[1];
-			arguments[0] = 2;
-			mwgt.Arguments = arguments;
+			mwgt.Arguments = new int[] { 2 };
         }
     }
 }

@@ -41,7 +41,7 @@ namespace MatlabCppMathLibrary
 		public mwacsch(int childCount) {
 		    // The Term is named with the class name itself, and childCount is stored unchanged as
 		    // the number of arguments this instance was created with; no range check is made here.
-		    info = new Term("mwacsch", TermType.TermFunction, childCount);
+		    info = new Term("mwacsch", TermType.Function, childCount);
 		}
 		
 		/// <summary>
@@ -50,10 +50,8 @@ namespace MatlabCppMathLibrary
 		/// array.
 		/// </summary>
 		static mwacsch() {
-		    int[] arr;
 		    // A single entry of 1 means the only accepted form takes one argument.
-		    arr = new int[] { 1 };
-		    Arguments = arr;
+		    Arguments = new int[] { 1 };
 		}
 		
 		/// <summary>
@@ -66,10 +64,9 @@ namespace MatlabCppMathLibrary
 		    // One ArgumentInfo per argument; its length agrees with the single count held in
 		    // Arguments.
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
 		    // info.Text and info.Type are passed through, so the description carries the same name
 		    // and term type as the Term built in the constructor.
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 		
 		/// <summary>
@@ -122,17 +119,15 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwall(int childCount) {
-		    info = new Term("mwall", TermType.TermFunction, childCount);
+		    info = new Term("mwall", TermType.Function, childCount);
 		}
 		
 		/// <summary>
 		/// Sets the two accepted forms before any instance can ask for its description.
 		/// </summary>
 		static mwall() {
-		    int[] arr;
 		    // Two entries: the function may be written with one argument (A) or with two (A, DIM).
-		    arr = new int[] { 1, 2 };
-		    Arguments = arr;
+		    Arguments = new int[] { 1, 2 };
 		}
 		
 		/// <summary>
@@ -140,24 +135,24 @@ namespace MatlabCppMathLibrary
 		/// this instance was created with.
 		/// </summary>
 		public virtual TermInfo GetTermInfo(string lang) {
-		    ArrayList l = new ArrayList();
+		    ArrayList list = new ArrayList();
 		    string summary;
 		    // Any count other than 2 takes this single-argument branch: 1, and also 0 or 3 if such
 		    // a Term were built, since the constructor does not check the count.
 		    if (info.ChildCount != 2) {
 		        summary = "( A ) test to determine if all elements are nonzero.";
-		        l.Add(new ArgumentInfo(ArgumentSections.Normal));
+		        list.Add(new ArgumentInfo(ArgumentSections.Normal));
 		    } else {
 		        // Worked case: new mwall(2) reaches this branch and gets two Normal arguments with
 		        // the "( A, DIM )" summary, while new mwall(1) gets one argument and the "( A )"
 		        // summary.
 		        summary = "( A, DIM ) test to determine if all elements are nonzero.";
-		        l.Add(new ArgumentInfo(ArgumentSections.Normal));
-		        l.Add(new ArgumentInfo(ArgumentSections.Normal));
+		        list.Add(new ArgumentInfo(ArgumentSections.Normal));
+		        list.Add(new ArgumentInfo(ArgumentSections.Normal));
 		    }
 		    // ArrayList.ToArray(Type) returns a plain Array, so the cast is needed to get
 		    // ArgumentInfo[]; its length equals the number of Add calls above, either 1 or 2.
-		    ArgumentInfo[] args = (ArgumentInfo[])l.ToArray(typeof(ArgumentInfo));
+		    ArgumentInfo[] args = (ArgumentInfo[])list.ToArray(typeof(ArgumentInfo));
 		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
 		}
 
@@ -200,14 +195,12 @@ namespace MatlabCppMathLibrary
 		
 		public mwangle(int childCount) {
 		    // Same construction as the other classes; only the Term name differs.
-		    info = new Term("mwangle", TermType.TermFunction, childCount);
+		    info = new Term("mwangle", TermType.Function, childCount);
 		}
 		
 		static mwangle() {
-		    int[] arr;
-		    arr = new int[] { 1 };
 		    // One argument, the value Z whose phase angle is described.
-		    Arguments = arr;
+		    Arguments = new int[] { 1 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
@@ -216,8 +209,7 @@ namespace MatlabCppMathLibrary
 		    string summary = "phase angle.";
 		    ArgumentInfo[] arr;
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -254,37 +246,35 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwany(int childCount) {
-		    info = new Term("mwany", TermType.TermFunction, childCount);
+		    info = new Term("mwany", TermType.Function, childCount);
 		}
 		
 		/// <summary>
 		/// Same accepted counts as mwall, so the same two-way description follows.
 		/// </summary>
 		static mwany() {
-		    int[] arr;
-		    arr = new int[] { 1, 2 };
-		    Arguments = arr;
+		    Arguments = new int[] { 1, 2 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
-		    ArrayList l = new ArrayList();
+		    ArrayList list = new ArrayList();
 		    string summary;
 		    // As in mwall, exactly 2 selects the DIM form and every other count falls through to
 		    // the single-argument text.
 		    if (info.ChildCount != 2) {
 		        summary = "( A ) for any nonzeros.";
-		        l.Add(new ArgumentInfo(ArgumentSections.Normal));
+		        list.Add(new ArgumentInfo(ArgumentSections.Normal));
 		    } else {
 		        // With ChildCount 2 the result is the summary "( A, DIM ) test for any nonzeros."
 		        // and two Normal arguments; the one-argument summary differs only in wording, not
 		        // in layout.
 		        summary = "( A, DIM ) test for any nonzeros.";
-		        l.Add(new ArgumentInfo(ArgumentSections.Normal));
-		        l.Add(new ArgumentInfo(ArgumentSections.Normal));
+		        list.Add(new ArgumentInfo(ArgumentSections.Normal));
+		        list.Add(new ArgumentInfo(ArgumentSections.Normal));
 		    }
 		    // The typed array comes from the ArrayList filled in whichever branch ran, so it holds
 		    // one or two entries.
-		    ArgumentInfo[] args = (ArgumentInfo[])l.ToArray(typeof(ArgumentInfo));
+		    ArgumentInfo[] args = (ArgumentInfo[])list.ToArray(typeof(ArgumentInfo));
 		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
 		}
 
@@ -323,14 +313,12 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwasec(int childCount) {
-		    info = new Term("mwasec", TermType.TermFunction, childCount);
+		    info = new Term("mwasec", TermType.Function, childCount);
 		}
 		
 		static mwasec() {
-		    int[] arr;
-		    arr = new int[] { 1 };
 		    // A single accepted count, the same layout as mwacsch.
-		    Arguments = arr;
+		    Arguments = new int[] { 1 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
@@ -338,8 +326,7 @@ namespace MatlabCppMathLibrary
 		    string summary = "inverse secant.";
 		    ArgumentInfo[] arr;
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -376,22 +363,19 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwasech(int childCount) {
-		    info = new Term("mwasech", TermType.TermFunction, childCount);
+		    info = new Term("mwasech", TermType.Function, childCount);
 		}
 		
 		static mwasech() {
-		    int[] arr;
-		    arr = new int[] { 1 };
 		    // One argument accepted; the description below uses the same one-entry layout.
-		    Arguments = arr;
+		    Arguments = new int[] { 1 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
 		    string summary = "inverse hyperbolic secant.";
 		    ArgumentInfo[] arr;
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -429,22 +413,19 @@ namespace MatlabCppMathLibrary
 		
 		public mwasin(int childCount) {
 		    // The Term name "mwasin" is the name the description reports through info.Text.
-		    info = new Term("mwasin", TermType.TermFunction, childCount);
+		    info = new Term("mwasin", TermType.Function, childCount);
 		}
 		
 		static mwasin() {
-		    int[] arr;
-		    arr = new int[] { 1 };
 		    // Accepts one argument only.
-		    Arguments = arr;
+		    Arguments = new int[] { 1 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
 		    string summary = "inverse sine.";
 		    ArgumentInfo[] arr;
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -481,22 +462,19 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwasinh(int childCount) {
-		    info = new Term("mwasinh", TermType.TermFunction, childCount);
+		    info = new Term("mwasinh", TermType.Function, childCount);
 		}
 		
 		static mwasinh() {
-		    int[] arr;
-		    arr = new int[] { 1 };
 		    // Single-argument form, like the other inverse functions in this set.
-		    Arguments = arr;
+		    Arguments = new int[] { 1 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
 		    string summary = "inverse hyperbolic sine.";
 		    ArgumentInfo[] arr;
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -533,22 +511,19 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwatan(int childCount) {
-		    info = new Term("mwatan", TermType.TermFunction, childCount);
+		    info = new Term("mwatan", TermType.Function, childCount);
 		}
 		
 		static mwatan() {
-		    int[] arr;
-		    arr = new int[] { 1 };
 		    // One argument; the two-argument form is the separate class mwatan2.
-		    Arguments = arr;
+		    Arguments = new int[] { 1 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
 		    string summary = "inverse tangent.";
 		    ArgumentInfo[] arr;
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -585,22 +560,19 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwatanh(int childCount) {
-		    info = new Term("mwatanh", TermType.TermFunction, childCount);
+		    info = new Term("mwatanh", TermType.Function, childCount);
 		}
 		
 		static mwatanh() {
-		    int[] arr;
-		    arr = new int[] { 1 };
 		    // Accepts exactly one argument.
-		    Arguments = arr;
+		    Arguments = new int[] { 1 };
 		}
 
 		public virtual TermInfo GetTermInfo(string lang) {
 		    string summary = "inverse hyperbolic tangent.";
 		    ArgumentInfo[] arr;
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		/// <summary>
@@ -640,14 +612,12 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwatan2(int childCount) {
-		    info = new Term("mwatan2", TermType.TermFunction, childCount);
+		    info = new Term("mwatan2", TermType.Function, childCount);
 		}
 
 		static mwatan2() {
-		    int[] arr;
 		    // One entry of 2: the only accepted form takes two arguments.
-		    arr = new int[] { 2 };
-		    Arguments = arr;
+		    Arguments = new int[] { 2 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
@@ -658,8 +628,7 @@ namespace MatlabCppMathLibrary
 		    // Two Normal arguments in the order the summary names them; reordering this array
 		    // without changing the summary would mislabel the help text.
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Normal), new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -696,14 +665,12 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwbalance(int childCount) {
-		    info = new Term("mwbalance", TermType.TermFunction, childCount);
+		    info = new Term("mwbalance", TermType.Function, childCount);
 		}
 		
 		static mwbalance() {
-		    int[] arr;
-		    arr = new int[] { 1 };
 		    // One argument, the matrix to be scaled.
-		    Arguments = arr;
+		    Arguments = new int[] { 1 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
@@ -712,8 +679,7 @@ namespace MatlabCppMathLibrary
 		    string summary = "diagonal scaling to improve eigenvalue accuracy.";
 		    ArgumentInfo[] arr;
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -750,14 +716,12 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwbesseli(int childCount) {
-		    info = new Term("mwbesseli", TermType.TermFunction, childCount);
+		    info = new Term("mwbesseli", TermType.Function, childCount);
 		}
 		
 		static mwbesseli() {
-		    int[] arr;
-		    arr = new int[] { 2 };
 		    // Two arguments, the order NU and the argument Z.
-		    Arguments = arr;
+		    Arguments = new int[] { 2 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
@@ -766,8 +730,7 @@ namespace MatlabCppMathLibrary
 		    // NU is marked with the Enum section and Z with Normal; the array order must stay in
 		    // step with the (NU,Z) order written in the summary.
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Enum), new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -804,14 +767,12 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwbesselj(int childCount) {
-		    info = new Term("mwbesselj", TermType.TermFunction, childCount);
+		    info = new Term("mwbesselj", TermType.Function, childCount);
 		}
 		
 		static mwbesselj() {
-		    int[] arr;
-		    arr = new int[] { 2 };
 		    // Same two-argument (NU,Z) shape as mwbesseli.
-		    Arguments = arr;
+		    Arguments = new int[] { 2 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
@@ -819,8 +780,7 @@ namespace MatlabCppMathLibrary
 		    ArgumentInfo[] arr;
 		    // Same section layout as mwbesseli: Enum first for NU, Normal second for Z.
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Enum), new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -857,14 +817,12 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwbesselh(int childCount) {
-		    info = new Term("mwbesselh", TermType.TermFunction, childCount);
+		    info = new Term("mwbesselh", TermType.Function, childCount);
 		}
 		
 		static mwbesselh() {
-		    int[] arr;
 		    // The only class here that accepts three arguments.
-		    arr = new int[] { 3 };
-		    Arguments = arr;
+		    Arguments = new int[] { 3 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
@@ -875,8 +833,7 @@ namespace MatlabCppMathLibrary
 		    // NU and K are both marked Enum and Z Normal, giving three entries to match the single
 		    // count of 3 in Arguments.
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Enum), new ArgumentInfo(ArgumentSections.Enum), new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -913,14 +870,12 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwbesselk(int childCount) {
-		    info = new Term("mwbesselk", TermType.TermFunction, childCount);
+		    info = new Term("mwbesselk", TermType.Function, childCount);
 		}
 		
 		static mwbesselk() {
-		    int[] arr;
-		    arr = new int[] { 2 };
 		    // Two arguments, NU and Z, as in the other (NU,Z) Bessel classes.
-		    Arguments = arr;
+		    Arguments = new int[] { 2 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
@@ -928,8 +883,7 @@ namespace MatlabCppMathLibrary
 		    ArgumentInfo[] arr;
 		    // Enum for the order NU, Normal for Z, in summary order.
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Enum), new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {
@@ -966,15 +920,13 @@ namespace MatlabCppMathLibrary
 		/* Constructors */
 		
 		public mwbessely(int childCount) {
-		    info = new Term("mwbessely", TermType.TermFunction, childCount);
+		    info = new Term("mwbessely", TermType.Function, childCount);
 		}
 		
 		static mwbessely() {
-		    int[] arr;
-		    arr = new int[] { 2 };
 		    // Two arguments, following the same pattern as the other second-kind and first-kind
 		    // Bessel classes.
-		    Arguments = arr;
+		    Arguments = new int[] { 2 };
 		}
 		
 		public virtual TermInfo GetTermInfo(string lang) {
@@ -983,8 +935,7 @@ namespace MatlabCppMathLibrary
 		    // The last (NU,Z) description: Enum for NU, Normal for Z, matching the two-entry
 		    // Arguments array.
 		    arr = new ArgumentInfo[] { new ArgumentInfo(ArgumentSections.Enum), new ArgumentInfo(ArgumentSections.Normal) };
-		    ArgumentInfo[] args = arr;
-		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, args);
+		    return new TermInfo(info.Text, info.Type, summary, FunctionSections.None, true, arr);
 		}
 
 		public virtual bool TryEvaluateExpression(Entry value, Store context, ref Entry result) {

@@ -107,10 +107,9 @@ namespace MatlabCppMathLibrary
 			Assembly SharpZipLibrary = Assembly.Load(Properties.Resources.SharpZipLib);
 
 			Type SharpZipInStream = SharpZipLibrary.GetType("ICSharpCode.SharpZipLib.Zip.ZipInputStream");
-			Type SharpZipIn = SharpZipInStream;
 
 			Type SharpZipEntry = SharpZipLibrary.GetType("ICSharpCode.SharpZipLib.Zip.ZipEntry");
-			object SharpZipInStreamInstance = Activator.CreateInstance(SharpZipIn, new object[] { new MemoryStream(ByteArray)});
+			object SharpZipInStreamInstance = Activator.CreateInstance(SharpZipInStream, new object[] { new MemoryStream(ByteArray)});
 			object SharpZipEntryInstance;
 
 			int size;

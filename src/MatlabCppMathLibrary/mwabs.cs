@@ -56,9 +56,7 @@ namespace MatlabCppMathLibrary
         static mwabs()
         {
 			// Holds accepted argument counts, not kinds. Here only one argument is accepted.
-			int[] arguments = new int[1];
-			arguments[0] = 1;
-			mwabs.Arguments = arguments;
+			mwabs.Arguments = new int[] { 1 };
         }
     }
 }

@@ -55,9 +55,7 @@ namespace MatlabCppMathLibrary
         static mwfft2()
         {
 			// Holds accepted argument counts, not kinds. Only the one-argument form is accepted.
-			int[] arguments = new int[1];
-			arguments[0] = 1;
-			mwfft2.Arguments = arguments;
+			mwfft2.Arguments = new int[] { 1 };
         }
     }
 }

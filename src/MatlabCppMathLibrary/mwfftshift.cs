@@ -70,10 +70,7 @@ namespace MatlabCppMathLibrary
         static mwfftshift()
         {
 			// Two accepted counts, 1 and 2, one for each branch of GetTermInfo.
-			int[] arguments = new int[2];
-			arguments[0] = 1;
-			arguments[1] = 2;
-			mwfftshift.Arguments = arguments;
+			mwfftshift.Arguments = new int[] { 1, 2 };
         }
     }
 }

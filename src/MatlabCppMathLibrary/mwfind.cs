@@ -55,9 +55,7 @@ namespace MatlabCppMathLibrary
         static mwfind()
         {
 			// Holds accepted argument counts, not kinds. Only one argument is accepted.
-			int[] arguments = new int[1];
-			arguments[0] = 1;
-			mwfind.Arguments = arguments;
+			mwfind.Arguments = new int[] { 1 };
         }
     }
 }

@@ -59,9 +59,7 @@ namespace MatlabCppMathLibrary
         static mwfprintf()
         {
 			// The single count 4 matches the four entries in the kinds list.
-			int[] arguments = new int[1];
-			arguments[0] = 4;
-			mwfprintf.Arguments = arguments;
+			mwfprintf.Arguments = new int[] { 4 };
         }
     }
 }

@@ -69,10 +69,7 @@ namespace MatlabCppMathLibrary
         static mwifft()
         {
 			// Two accepted counts, 1 and 2, one for each branch of GetTermInfo.
-			int[] arguments = new int[2];
-			arguments[0] = 1;
-			arguments[1] = 2;
-			mwifft.Arguments = arguments;
+			mwifft.Arguments = new int[] { 1, 2 };
         }
     }
 }

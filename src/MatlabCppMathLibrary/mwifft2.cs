@@ -55,9 +55,7 @@ namespace MatlabCppMathLibrary
         static mwifft2()
         {
 			// Holds accepted argument counts, not kinds. Only the one-argument form is accepted.
-			int[] arguments = new int[1];
-			arguments[0] = 1;
-			mwifft2.Arguments = arguments;
+			mwifft2.Arguments = new int[] { 1 };
         }
     }
 }
