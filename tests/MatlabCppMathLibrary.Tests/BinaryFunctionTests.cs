@@ -2,7 +2,7 @@ using Xunit;
 
 namespace MatlabCppMathLibrary.Tests
 {
-	/// <summary>The element-wise functions of two or three arguments (functions.md, group B).</summary>
+	/// <summary>The element-wise functions of two or three arguments.</summary>
 	public class BinaryFunctionTests
 	{
 		[Theory]

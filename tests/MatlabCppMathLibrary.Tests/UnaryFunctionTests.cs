@@ -4,7 +4,7 @@ using Xunit;
 
 namespace MatlabCppMathLibrary.Tests
 {
-	/// <summary>The element-wise functions of one argument (functions.md, group A).</summary>
+	/// <summary>The element-wise functions of one argument.</summary>
 	public class UnaryFunctionTests
 	{
 		[Theory]
